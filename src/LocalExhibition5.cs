@@ -1,0 +1,22 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class LocalExhibition5 : MonoBehaviour
+{
+	public LocalExhibition5()
+	{
+	}
+
+	public virtual void Awake()
+	{
+		if (((Enum)Application.systemLanguage).ToString() == "Italian")
+		{
+			((UILabel)GetComponent(typeof(UILabel))).text = "Sintetico";
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,22 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class LocalPlayer15 : MonoBehaviour
+{
+	public LocalPlayer15()
+	{
+	}
+
+	public virtual void Awake()
+	{
+		if (((Enum)Application.systemLanguage).ToString() == "Italian")
+		{
+			((UILabel)GetComponent(typeof(UILabel))).text = "Maschio";
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,22 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class LocalPlayer20 : MonoBehaviour
+{
+	public LocalPlayer20()
+	{
+	}
+
+	public virtual void Awake()
+	{
+		if (((Enum)Application.systemLanguage).ToString() == "Italian")
+		{
+			((UILabel)GetComponent(typeof(UILabel))).text = "Femmina";
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,22 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class LocalPlayer6 : MonoBehaviour
+{
+	public LocalPlayer6()
+	{
+	}
+
+	public virtual void Awake()
+	{
+		if (((Enum)Application.systemLanguage).ToString() == "Italian")
+		{
+			((UILabel)GetComponent(typeof(UILabel))).text = "Accuratezza";
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,22 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class LocalTraining4 : MonoBehaviour
+{
+	public LocalTraining4()
+	{
+	}
+
+	public virtual void Awake()
+	{
+		if (((Enum)Application.systemLanguage).ToString() == "Italian")
+		{
+			((UILabel)GetComponent(typeof(UILabel))).text = "COME GIOCARE";
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

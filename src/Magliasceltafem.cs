@@ -1,0 +1,99 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Magliasceltafem : MonoBehaviour
+{
+	public virtual void Awake ()
+	{
+		if(Player.character == 1)
+		{
+			if(Outfit.outfit == 1)
+				GameObject.FindWithTag("female").renderer.material.mainTexture = (Texture)Resources.Load("WTFPblue");
+			
+			if(Outfit.outfit == 2)
+				GameObject.FindWithTag("female").renderer.material.mainTexture = (Texture)Resources.Load("WTFPgrey");
+			
+			if(Outfit.outfit == 3)
+				GameObject.FindWithTag("female").renderer.material.mainTexture = (Texture)Resources.Load("WTFPorange");
+			
+			if(Outfit.outfit == 4)
+				GameObject.FindWithTag("female").renderer.material.mainTexture = (Texture)Resources.Load("WTFPviolet");
+			
+			if(Outfit.outfit == 5)
+				GameObject.FindWithTag("female").renderer.material.mainTexture = (Texture)Resources.Load("WTFPyellow");
+		}
+		
+		if(Player.character == 2)
+		{
+			if(Outfit.outfit == 1)
+				GameObject.FindWithTag("female1").renderer.material.mainTexture = (Texture)Resources.Load("Female player 1 ocean");
+			
+			if(Outfit.outfit == 2)
+				GameObject.FindWithTag("female1").renderer.material.mainTexture = (Texture)Resources.Load("Female player 1 yellow");
+			
+			if(Outfit.outfit == 3)
+				GameObject.FindWithTag("female1").renderer.material.mainTexture = (Texture)Resources.Load("Female player 1 pink");
+			
+			if(Outfit.outfit == 4)
+				GameObject.FindWithTag("female1").renderer.material.mainTexture = (Texture)Resources.Load("Female player 1 green");
+			
+			if(Outfit.outfit == 5)
+				GameObject.FindWithTag("female1").renderer.material.mainTexture = (Texture)Resources.Load("Female player 1 blue");
+		}
+		
+		if(Player.character == 3)
+		{
+			if(Outfit.outfit == 1)
+				GameObject.FindWithTag("female2").renderer.material.mainTexture = (Texture)Resources.Load("Female player 2 yellow");
+			
+			if(Outfit.outfit == 2)
+				GameObject.FindWithTag("female2").renderer.material.mainTexture = (Texture)Resources.Load("Female player 2 violet");
+			
+			if(Outfit.outfit == 3)
+				GameObject.FindWithTag("female2").renderer.material.mainTexture = (Texture)Resources.Load("Female player 2 orange");
+			
+			if(Outfit.outfit == 4)
+				GameObject.FindWithTag("female2").renderer.material.mainTexture = (Texture)Resources.Load("Female player 2 blue");
+			
+			if(Outfit.outfit == 5)
+				GameObject.FindWithTag("female2").renderer.material.mainTexture = (Texture)Resources.Load("Female player 2 green");
+		}
+		
+		if(Player.character == 4)
+		{
+			if(Outfit.outfit == 1)
+				GameObject.FindWithTag("female3").renderer.material.mainTexture = (Texture)Resources.Load("Female player 3 green");
+			
+			if(Outfit.outfit == 2)
+				GameObject.FindWithTag("female3").renderer.material.mainTexture = (Texture)Resources.Load("Female player 3 ocean");
+			
+			if(Outfit.outfit == 3)
+				GameObject.FindWithTag("female3").renderer.material.mainTexture = (Texture)Resources.Load("Female player 3 blue");
+			
+			if(Outfit.outfit == 4)
+				GameObject.FindWithTag("female3").renderer.material.mainTexture = (Texture)Resources.Load("Female player 3 pink");
+			
+			if(Outfit.outfit == 5)
+				GameObject.FindWithTag("female3").renderer.material.mainTexture = (Texture)Resources.Load("Female player 3 violet");
+		}
+		
+		if(Player.character == 5)
+		{
+			if(Outfit.outfit == 1)
+				GameObject.FindWithTag("female4").renderer.material.mainTexture = (Texture)Resources.Load("Female player 1 pink");
+
+			if(Outfit.outfit == 2)
+				GameObject.FindWithTag("female4").renderer.material.mainTexture = (Texture)Resources.Load("Female player 1 blue");
+
+			if(Outfit.outfit == 3)
+				GameObject.FindWithTag("female4").renderer.material.mainTexture = (Texture)Resources.Load("Female player 1 green");
+
+			if(Outfit.outfit == 4)
+				GameObject.FindWithTag("female4").renderer.material.mainTexture = (Texture)Resources.Load("Female player 1 ocean");
+
+			if(Outfit.outfit == 5)
+				GameObject.FindWithTag("female4").renderer.material.mainTexture = (Texture)Resources.Load("Female player 1 yellow");
+		}
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class Restore : MonoBehaviour
+{
+    public virtual void OnClick()
+    {
+    }
+}

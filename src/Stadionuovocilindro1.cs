@@ -1,0 +1,26 @@
+/*
+ * Removes this cylinder part during scene load when the tour is 4 or 10.
+ */
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Stadionuovocilindro1 : MonoBehaviour
+{
+
+	public virtual void Awake()
+	{
+		if (Tour.tour == 4)
+		{
+			UnityEngine.Object.Destroy(base.gameObject);
+		}
+		if (Tour.tour == 10)
+		{
+			UnityEngine.Object.Destroy(base.gameObject);
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,26 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Strengthless : MonoBehaviour
+{
+	public GameObject energyBar;
+
+	public virtual void Start()
+	{
+		((UISprite)energyBar.GetComponent(typeof(UISprite))).fillAmount = (float)Abilitypoint.Strength;
+	}
+
+	public virtual void OnClick()
+	{
+		int num2 = 0;
+		float fillAmount = 100f;
+		if ((float)Abilitypoint.APmax != (float)Abilitypoint.AP && num2 != Abilitypoint.Strength)
+		{
+			Abilitypoint.AP++;
+			((UILabel)GameObject.FindGameObjectWithTag("abilitypoint").GetComponent(typeof(UILabel))).text = Abilitypoint.AP.ToString();
+			Abilitypoint.Strength -= 1;
+			((UISprite)energyBar.GetComponent(typeof(UISprite))).fillAmount = ((float)Abilitypoint.Strength + (float)Abilitypoint.Basestrenght) / fillAmount;
+		}
+	}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Tutorialpannellojoy : MonoBehaviour {
+	
+	public int offj = 0;	
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Tutorialpannelloswipe : MonoBehaviour {
+	
+	public int offf = 0;	
+}

@@ -1,0 +1,12 @@
+[System.Serializable]
+public class Disable0 : UnityEngine.MonoBehaviour {
+	
+	// Use this for initialization
+	public virtual void  Start (){
+	}
+	public virtual void Awake (){
+		if (UnityEngine.Network.isServer)
+		  ((UnityEngine.Component) this).gameObject.SetActive(false);
+	}
+	public virtual void Main () {}
+}

@@ -1,0 +1,17 @@
+[System.Serializable]
+public class Disablegui : UnityEngine.MonoBehaviour {
+	 private UnityEngine.GUITexture gui;
+
+	// Use this for initialization
+	public virtual void  Start (){
+		gui = (UnityEngine.GUITexture) ((UnityEngine.Component) this).GetComponent(typeof(UnityEngine.GUITexture));
+	}
+	public virtual void  Update (){
+	bool num = true;
+	    if (Onar.te == num)
+	       ((UnityEngine.Behaviour) gui).enabled = false;
+	    if (Onar.te == false)
+	       ((UnityEngine.Behaviour) gui).enabled = true;
+	}
+	public virtual void Main () {}
+}
