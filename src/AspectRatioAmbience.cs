@@ -25,5 +25,6 @@ public enum ScaleModeExtended
 {
 	NAN,
 	ScaleToFit,
-	ScaleToFill
+	ScaleToFill,
+	StretchToFill
 }

@@ -10,8 +10,8 @@ public class Clay : MonoBehaviour
     public GameObject EMTransition;
     public virtual IEnumerator OnClick() {
         bool a = true;
-        if (!Arrow1pl.fermapulsanti) {
-            Arrow1pl.fermapulsanti = true;
+        if (!Fermapulsanti.fermapulsanti) {
+            Fermapulsanti.fermapulsanti = true;
             Clay.clay = true;
             Grass.grass = false;
             Hardb.hardb = false;

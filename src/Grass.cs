@@ -11,9 +11,9 @@ public class Grass : MonoBehaviour
 	public IEnumerator OnClick () 
 	{
 		bool u = true;
-		if(Arrow1pl.fermapulsanti == false)
+		if(Fermapulsanti.fermapulsanti == false)
 		{
-			Arrow1pl.fermapulsanti = true;
+			Fermapulsanti.fermapulsanti = true;
 			Clay.clay = false;
 			grass = u;
 			Hardb.hardb = false;

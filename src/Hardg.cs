@@ -17,8 +17,8 @@ public class Hardg : MonoBehaviour {
 
     public virtual IEnumerator OnClick() {
         bool a = true;
-        if (!Arrow1pl.fermapulsanti) {
-            Arrow1pl.fermapulsanti = true;
+        if (!Fermapulsanti.fermapulsanti) {
+            Fermapulsanti.fermapulsanti = true;
             Clay.clay = false;
             Grass.grass = false;
             Hardb.hardb = false;

@@ -14,7 +14,7 @@ public bool accessotorneo ;
 public GameObject labelmaster ;
 
 
-IEnumerator Start () {
+public IEnumerator Start () {
 fermapulsanti = false;
  PlayerPrefs.SetInt("Tour", torneo);
  

@@ -1,0 +1,6 @@
+public partial class Round
+{
+    public void scritta()
+    {
+    }
+}
