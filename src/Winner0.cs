@@ -13,13 +13,6 @@ public GameObject EMTransition;
 	
 	 public virtual void Start () {
 	vittoria0.Play();
-	}
-
-	/// <summary>
-	/// This starts a new victory coroutine on every frame while the component is enabled, so many
-	/// copies wait and then write the same values.
-	/// </summary>
-	public virtual void Update () {
 	StartCoroutine(victory());
 	}
 

@@ -13,9 +13,6 @@ public GameObject EMTransition;
 	
 	 public virtual void Start () {
 	vittoria1.Play();
-	}
-
-	public virtual void Update () {
 	StartCoroutine(victory());
 	}
 
