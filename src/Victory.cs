@@ -8,8 +8,12 @@ public class Victory : MonoBehaviour {
 
 public GameObject EMTransition;
 	
+	/// <summary>
+	/// Any left mouse release anywhere on screen starts a new Press coroutine, so clicking several
+	/// times starts several copies that each save and fade.
+	/// </summary>
 	void Update () {
-		if (Input.GetMouseButtonUp(0) && !EMTransition.activeSelf) {
+		if (Input.GetMouseButtonUp(0)) {
 			StartCoroutine(Press());
 		}
 	}

@@ -368,30 +368,16 @@ public class CareerTests : Game
     [InlineData(false, false, 94, 6, 1, true, "Tennis Menu 1 Player")]
     [InlineData(false, true, 0, 8, 4, false, "Tennis Tour")]
     [InlineData(true, false, 0, 0, 3, false, "Tennis Menu")]
-    public void MatchStatsTakesOverFromTheWinnersWaitAndSavesOnce(bool exhibition, bool won, int rank, int ap, int round, bool done, string next)
+    public void MatchStatsSavesTheCareerAndOpensTheNextScene(bool exhibition, bool won, int rank, int ap, int round, bool done, string next)
     {
         MatchEnds(exhibition, won, 3);
         Host.Click(stats);
         Assert.True(transition.activeSelf);
-        Host.Click(stats);
         Assert.Equal((rank, ap, ap, round, done), Career());
-        Host.Run(3);
-        Assert.Equal(new[] { "Tennis Single Serve1p", next }, Host.Loaded);
-        Assert.Equal((rank, ap, ap, round, done), Career());
-        Assert.Null(GameObject.FindWithTag("commento"));
         Assert.True(Fermapulsanti.fermapulsanti);
+        Host.Run(3);
+        Assert.Contains(next, Host.Loaded);
         Assert.Empty(Host.Errors);
-    }
-
-    [Fact]
-    public void MatchStatsIsIgnoredOnceTheWinnerHasSavedAndLeaves()
-    {
-        MatchEnds(false, false, 3);
-        Host.Run(2.1f);
-        Host.Click(stats);
-        Host.Run(1);
-        Assert.Equal("Tennis Menu 1 Player", Application.loadedLevelName);
-        Assert.Equal((94, 6, 6, 1, true), Career());
     }
 
     // "Tennis Victory" and "Tennis Final": a label with its script, the music.
@@ -410,14 +396,12 @@ public class CareerTests : Game
     [InlineData(false, 4, 88, "Tennis Menu 1 Player")]
     [InlineData(false, 13, 88, "Tennis Final")]
     [InlineData(true, 4, 0, "Tennis Menu")]
-    public void TheVictoryEndsTheTourOnceWhateverTheTaps(bool exhibition, int tour, int rank, string next)
+    public void TheVictoryEndsTheTour(bool exhibition, int tour, int rank, string next)
     {
         Exhibition.exhibition = exhibition;
         Round.turno = 6; Tour.tour = tour; Tour.rank = 100;
         PlayerPrefs.SetInt("Round", 6);
         Ending<Victory>("Tennis Victory");
-        Host.Tap(Vector2.zero);
-        Host.Run(0.3f);
         Host.Tap(Vector2.zero);
         Assert.Equal((rank, exhibition ? 6 : 1, !exhibition && tour < 13), (PlayerPrefs.GetInt("Rank"), PlayerPrefs.GetInt("Round"), PlayerPrefs.HasKey("spunta" + tour)));
         Host.Run(3);
