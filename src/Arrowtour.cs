@@ -15,6 +15,7 @@ public class Arrowtour : MonoBehaviour
 	public virtual void Update (  ) 
 	{
 		bool y=true;
+		select();
 		if(!(GameObject.Find("Arrowtour").guiTexture.color.a<0.5f))
 		{
 			if(((((GUIElement)GameObject.Find("Arrowtour").guiTexture)).enabled==y)&&(Input.touchCount>0))

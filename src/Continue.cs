@@ -20,6 +20,22 @@ public void Start()
 	{	
 	fermapulsanti=false;
 	IABAndroid.init("com.domainname.fptenniswtp");
+	IABAndroidManager.purchaseSucceededEvent-=purchased;
+	IABAndroidManager.purchaseSucceededEvent+=purchased;
+	IABAndroidManager.purchaseFailedEvent-=notpurchased;
+	IABAndroidManager.purchaseFailedEvent+=notpurchased;
+	}
+
+static void purchased(string product)
+	{
+	product=product.Substring(product.LastIndexOf('.')+1);
+	PlayerPrefs.SetInt(product=="buy50ap" ? "APstore" : product,1);
+	PlayerPrefs.SetInt("Canbuy",1);
+	}
+
+static void notpurchased(string product)
+	{
+	PlayerPrefs.SetInt("Canbuy",0);
 	}
 
 public void OnClick()
