@@ -58,6 +58,17 @@ public class Dentro0 : MonoBehaviour
 		}
 	}
 
+	// A second bounce in this half: the point goes to the other side.
+	public virtual void Update()
+	{
+		if (rimbalzo >= 2)
+		{
+			Dentro1.counter1++;
+			stop();
+			StartCoroutine(loadlevel());
+		}
+	}
+
 	public virtual void stop()
 	{
 		((FirstPersonControl)player1.GetComponent(typeof(FirstPersonControl))).enabled = false;

@@ -33,6 +33,32 @@ public class Fuori : MonoBehaviour
 		GameObject.FindWithTag("Male01").animation["esultanza"].speed = 1.2f;
 	}
 	
+	// A ball out after a hit: a serve out is a fault (on the first serve the second-serve path);
+	// otherwise the hitter loses the point, unless the ball had bounced in first (then the other
+	// side missed it). A ball nobody has hit yet (the toss) is not called.
+	public void OnTriggerEnter (Collider other)
+	{
+		if(other.tag == "Ball" && !ballstop && (Interact.colpita0 || Interact.colpita1))
+		{
+			bool colpita1 = Interact.colpita1;
+			bool serve = !DentroS.entrata;
+			bool prima = colpita1 ? Servizio.prima : Servizio0.prima;
+			bool dentro = colpita1 ? Dentro0.rimbalzo > 0 : Dentro1.rimbalzo > 0;
+			stop();
+			if(serve) fault.SetActive(true);
+			if(serve && prima)
+			{
+				scndserve.SetActive(true);
+				StartCoroutine(colpita1 ? secondserve1() : secondserve0());
+			}
+			else
+			{
+				if(colpita1 == dentro) Dentro1.counter1++; else Dentro0.counter0++;
+				StartCoroutine(loadlevel());
+			}
+		}
+	}
+	
 	public void stop () 
 	{
 		player1.GetComponent<FirstPersonControl>().enabled = false;
@@ -67,12 +93,22 @@ public class Fuori : MonoBehaviour
 	
 	public IEnumerator secondserve1 ()
 	{	
-		yield break;
+		Servizio.prima = false;
+		yield return new WaitForSeconds (2);
+		audio1.pitch = Time.timeScale;
+		audio1.Play();
+		yield return new WaitForSeconds (2);
+		Application.LoadLevel(Application.loadedLevelName);
 	}
 	
 	public IEnumerator secondserve0 ()
 	{	
-		yield break;
+		Servizio0.prima = false;
+		yield return new WaitForSeconds (2);
+		audio1.pitch = Time.timeScale;
+		audio1.Play();
+		yield return new WaitForSeconds (2);
+		Application.LoadLevel(Application.loadedLevelName);
 	}
 	
 	public IEnumerator loadlevel () 

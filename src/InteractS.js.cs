@@ -59,6 +59,20 @@ public class DentroS : UnityEngine.MonoBehaviour {
        }
 	}
 	
+	// Until the serve lands in the box (which switches this off), a bounce anywhere else is a fault:
+	// on the first serve the second-serve path, on the second the point to the receiver.
+	public virtual void  Update (){
+		if ((Dentro0.rimbalzo>0 || Dentro1.rimbalzo>0) && entrata==false)
+		{
+		bool colpita1 = Interact.colpita1;
+		bool prima = colpita1 ? Servizio.prima : Servizio0.prima;
+		stop();
+		fault.SetActive(true);
+		if (prima) {scndserve.SetActive(true); StartCoroutine(secondserve());}
+		else {if (colpita1) Dentro0.counter0++; else Dentro1.counter1++; StartCoroutine(loadlevel());}
+		}
+	}
+	
 	public virtual void  stop (){
 		((UnityEngine.Behaviour) player1.GetComponent(typeof(FirstPersonControl))).enabled = false; 
 		Cameramotion.stopfilm = true;
@@ -94,10 +108,13 @@ public class DentroS : UnityEngine.MonoBehaviour {
 		entrata = false;
 	}
 	public virtual System.Collections.IEnumerator  secondserve (){
+		Servizio.prima = false;
+		Servizio0.prima = false;
 		yield return new UnityEngine.WaitForSeconds(2.0f);
 		audio1.pitch = UnityEngine.Time.timeScale;
 		    audio1.Play();
-		
+		yield return new UnityEngine.WaitForSeconds(2.0f);
+		UnityEngine.Application.LoadLevel(UnityEngine.Application.loadedLevelName);
 	}
 	public virtual System.Collections.IEnumerator  loadlevel (){
 		bool num = true;
