@@ -59,8 +59,8 @@ racacc = PlayerPrefs.GetFloat ("Racacc");
 
 strengthmod = strength / 50;
 accuracymod = accuracy / 250;
-racpowmod = strength / 100;
-racaccmod = accuracy / 250;
+racpowmod = racpow / 100;
+racaccmod = racacc / 250;
 
 if (Application.loadedLevelName == "Tennis Help" || Application.loadedLevelName == "Tennis Help 1" || Application.loadedLevelName == "Tennis Help 3"){
 accuracymod = 1;

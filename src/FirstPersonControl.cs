@@ -19,7 +19,7 @@ public class FirstPersonControl : MonoBehaviour {
 		thisTransform = (Transform) GetComponent(typeof(Transform));
 		character = (CharacterController) GetComponent(typeof(CharacterController));
 		
-		speed = (PlayerPrefs.GetInt ("Speed")) / 50 ;
+		speed = (int)(PlayerPrefs.GetFloat ("Speed")) / 50 ;
 	    if(male00 == null) male00 = GameObject.FindWithTag("Male00");
 		
 	}
