@@ -270,7 +270,7 @@ public class Charge0m : MonoBehaviour {
        		character.enabled = true;
        		if(Onar.te == false && tiro == true)
        			character.enabled = false;
-			if(Effetto.colpita1 == false && Effetto.colpita0 == true)
+			if(Effetto.colpita0 == false && Effetto.colpita1 == true)
 				tiro = true;
        }
        if(inTrigger == true && Onar.te == false){

@@ -367,7 +367,7 @@ public class Charge1m : MonoBehaviour
                 this.character.enabled = false;
             }
 
-            if (!Effetto.colpita0 && Effetto.colpita1 == yb) {
+            if (!Effetto.colpita1 && Effetto.colpita0 == yb) {
                 Charge1m.tiro = true;
             }
         }
@@ -570,10 +570,12 @@ public class Charge1m : MonoBehaviour
         ((Servizio1m)this.GetComponent(typeof(Servizio1m))).enabled = false;
     }
 
+    [RPC]
     public virtual void Hitsound() {
         this.audio.Play();
     }
 
+    [RPC]
     public virtual void Colpita1true() {
         Dentro0m.rimbalzo = 0;
         Dentro1m.rimbalzo = 0;

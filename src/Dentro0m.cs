@@ -45,6 +45,26 @@ public class Dentro0m : MonoBehaviour
 		{
 			rimbalzo++;
 			sendposition();
+			// The referee, on the server. Player 0's shots land in this half, so a second bounce
+			// here (one in the service box counts too) is player 0's point. A hit ball landing
+			// here before a serve went into the box is a fault: the same player serves again, or
+			// after a second serve the receiver has the point.
+			Fuorim referee = (Fuorim)outs[0].GetComponent(typeof(Fuorim));
+			bool p1 = Effetto.colpita1;
+			bool first = p1 ? Servizio1m.prima : Servizio0m.prima;
+			if (!DentroSm.entrata && (Effetto.colpita0 || p1))
+			{
+				if (!first && p1) counter0++;
+				if (!first && !p1) Dentro1m.counter1++;
+				stop();
+				StartCoroutine(first ? (p1 ? referee.secondserve1() : referee.secondserve0()) : referee.loadlevel());
+			}
+			else if (rimbalzo + DentroSm.rimbalzo >= 2)
+			{
+				counter0++;
+				stop();
+				StartCoroutine(referee.loadlevel());
+			}
 		}
 	}
 

@@ -68,6 +68,7 @@ public class Effetto : MonoBehaviour {
 		}
 
 
+	[RPC]
 	public virtual  void Bounce (  ) {
 		audio.Play();
 		}

@@ -43,6 +43,23 @@ public class Dentro1m : UnityEngine.MonoBehaviour {
 		             {
 		rimbalzo=rimbalzo+1;
 		           sendposition();
+		// The referee, on the server, as in Dentro0m: player 1's shots land in this half.
+		Fuorim referee = (Fuorim) outs[0].GetComponent(typeof(Fuorim));
+		bool p1 = Effetto.colpita1;
+		bool first = p1 ? Servizio1m.prima : Servizio0m.prima;
+		if (!DentroSm.entrata && (Effetto.colpita0 || p1))
+		    {
+		    if (!first && p1) Dentro0m.counter0++;
+		    if (!first && !p1) counter1++;
+		    stop();
+		    StartCoroutine(first ? (p1 ? referee.secondserve1() : referee.secondserve0()) : referee.loadlevel());
+		    }
+		else if (rimbalzo + DentroSm.rimbalzo >= 2)
+		    {
+		    counter1++;
+		    stop();
+		    StartCoroutine(referee.loadlevel());
+		    }
 		             }
 	}
 	

@@ -36,6 +36,7 @@ public class Interactm : MonoBehaviour {
         networkView.RPC("insball", RPCMode.OthersBuffered);
     }
 
+    [RPC]
     public virtual void insball() {
         GameObject.FindWithTag("Player0m(Clone)").collider.enabled = true;
         Servizio1m.prima = false;
@@ -73,11 +74,13 @@ public class Interactm : MonoBehaviour {
         networkView.RPC("loadlevel", RPCMode.OthersBuffered);
     }
 
+    [RPC]
     public virtual void scoretable(int punti0, int punti1) {
         Dentro0m.counter0 = punti0;
         Dentro1m.counter1 = punti1;
     }
 
+    [RPC]
     public virtual void stop() {
         // A client freezes the object tagged Player0m(Clone), and the server the one tagged
         // Player1m(Clone), by disabling its controller, charge script and collider.
@@ -103,25 +106,39 @@ public class Interactm : MonoBehaviour {
     /// <summary>
     /// Waits 2 s before reopening the serve flag.
     /// </summary>
+    [RPC]
     public virtual IEnumerator secondserve() {
         yield return new WaitForSeconds(2);
         Servizio1m.serve = true;
     }
 
+    // The second serve: the serve scene opens again, as on the server (Fuorim.secondserve1/0).
+    [RPC]
     public virtual IEnumerator secondserve1() {
         yield return new WaitForSeconds(2);
         Servizio1m.serve = true;
+        Application.LoadLevel(Application.loadedLevelName);
     }
 
+    [RPC]
     public virtual IEnumerator secondserve0() {
         yield return new WaitForSeconds(2);
         Servizio0m.serve = true;
+        Application.LoadLevel(Application.loadedLevelName);
     }
 
+    // A first serve missed the box: what follows is the second serve.
+    [RPC]
+    public virtual void faulted() {
+        Servizio1m.prima = false;
+        Servizio0m.prima = false;
+    }
+
+    [RPC]
     public virtual IEnumerator loadlevel() {
-        // The connection scene reloads 20 s after the call arrives.
-        yield return new WaitForSeconds(20);
-        Application.LoadLevel("Tennis Connection");
+        // The point is over: the next serve scene opens here as on the server (Fuorim.loadlevel).
+        Fuorim referee = (Fuorim)GameObject.FindWithTag("Out").GetComponent(typeof(Fuorim));
+        yield return referee.StartCoroutine(referee.loadlevel());
     }
     public virtual void Main() {}
 }

@@ -54,6 +54,7 @@ public class NetworkLevelLoad : MonoBehaviour
 		}
 	}
 
+	[RPC]
 	public virtual IEnumerator LoadLevel(string level, int levelPrefix)
 	{
 		UnityEngine.Debug.Log("Loading level " + level + " with prefix " + levelPrefix);

@@ -22,9 +22,9 @@ public class Scorem : MonoBehaviour{
 	if (Labelsets.sets==3 && setn1==2) GameObject.Find("Scoreboard").GetComponent<Winnerm1>().enabled=true;	
  	if (Labelsets.sets==1 && setn0==1) GameObject.Find("Scoreboard").GetComponent<Winnerm0>().enabled=true;	
 	if (Labelsets.sets==3 && setn0==2)  GameObject.Find("Scoreboard").GetComponent<Winnerm0>().enabled=true;	
-	if (set01==scoremlocal && set02==false && set03==false) set1();
- 	if (set01==false && set02==scoremlocal && set03==false) set2();
-	if (set01==false && set02==false && set03==scoremlocal) set3();
+	if (set01==scoremlocal && set02==false && set03==false && tiebreak==false) set1();
+ 	if (set01==false && set02==scoremlocal && set03==false && tiebreak==false) set2();
+	if (set01==false && set02==false && set03==scoremlocal && tiebreak==false) set3();
 	if (set01==scoremlocal){
 	if (game10==3 && (game11==0 )) {	setn0=1;set01=false;set02=true;}	
 	if (game10==3 && (game11==1 )) {	setn0=1;set01=false;set02=true;}	
@@ -32,7 +32,7 @@ public class Scorem : MonoBehaviour{
 	if (game11==3 && (game10==0 )) {	setn1=1;set01=false;set02=true;}	
 	if (game11==3 && (game10==1 )) {	setn1=1;set01=false;set02=true;}	
 	if (game11==4 && (game10==2 )) {	setn1=1;set01=false;set02=true;}	
-	if (game10==3 && (game11==3 )) {set01=false; tiebreak=true;tiebreak1();}
+	if (game10==3 && (game11==3 )) {tiebreak=true;tiebreak1();}
         }
 	if (set02==scoremlocal){
 	if (game20==3 && (game21==0 )) {	if (setn0==1 ) setn0=2;else setn0=1;set02=false;set03=true;}	
@@ -41,7 +41,7 @@ public class Scorem : MonoBehaviour{
 	if (game21==3 && (game20==0 )) {	if (setn1==1) setn1=2; else setn1=1;set02=false;set03=true;}	
 	if (game21==3 && (game20==1 )) {	if (setn1==1) setn1=2; else setn1=1;set02=false;set03=true;}	
 	if (game21==4 && (game20==2 )) {	if (setn1==1) setn1=2; else setn1=1;set02=false;set03=true;}	
-	if (game20==3 && (game21==3 )) {set02=false; tiebreak=true;tiebreak2();}   
+	if (game20==3 && (game21==3 )) {tiebreak=true;tiebreak2();}   
 	 }
 	if (set03==scoremlocal){
 	if (game30==3 && (game31==0 )) {	if (setn0==1) setn0=2; else setn0=1;set03=false;}	
@@ -50,7 +50,7 @@ public class Scorem : MonoBehaviour{
 	if (game31==3 && (game30==0 )) {	if (setn1==1) setn1=2; else setn1=1;set03=false;}	
 	if (game31==3 && (game30==1 )) {	if (setn1==1) setn1=2; else setn1=1;set03=false;}	
 	if (game31==4 && (game30==2 )) {	if (setn1==1) setn1=2; else setn1=1;set03=false;}	
-	if (game30==3 && (game31==3 )) {set03=false;tiebreak=true;tiebreak3();}
+	if (game30==3 && (game31==3 )) {tiebreak=true;tiebreak3();}
 	}			
 	}
 	

@@ -94,6 +94,7 @@ public class Servizio0m : MonoBehaviour
 		}
 	}
 
+	[RPC]
 	public virtual void Serve()
 	{
 		GameObject.FindWithTag("Ball(Clone)").rigidbody.useGravity = true;

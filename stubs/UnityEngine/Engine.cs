@@ -267,9 +267,16 @@ namespace UnityEngine
             WakeAll();
         }
 
-        internal static Object[] FindObjectsOfType(Type type) =>
-            Live().SelectMany(g => g.components).Where(c => !c.destroyed && type.IsInstanceOfType(c)).Cast<Object>()
+        // The array is of the asked type, as the engine makes it, so a cast such as (Transform[]) holds.
+        internal static Object[] FindObjectsOfType(Type type)
+        {
+            var found = Live().SelectMany(g => g.components).Where(c => !c.destroyed && type.IsInstanceOfType(c)).Cast<Object>()
                 .Concat(Live().Where(g => type.IsInstanceOfType(g))).ToArray();
+            if (!typeof(Object).IsAssignableFrom(type)) return found;
+            var typed = (Object[])Array.CreateInstance(type, found.Length);
+            Array.Copy(found, typed, found.Length);
+            return typed;
+        }
 
         // Copies an object as Instantiate does: the copy's references to parts of the original point
         // at the copy's own parts; the copy wakes at once.

@@ -1,7 +1,7 @@
 // The host: the part of the engine stand-in that tests and the example drive. It builds a scene's
 // objects (Awake runs once the scene is built, as a scene load does), runs frames, and delivers
 // what a player or the other machine does: touches, clicks, keys, typed text, triggers and
-// collisions, and the other network peer's connection, RPCs and state.
+// collisions, and the other network peer's connection, the prefabs it spawns, its RPCs and state.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -155,20 +155,36 @@ namespace EngineHost
             return h;
         }
 
-        public static void Join()
+        // A prefab the two programs share for Network.Instantiate: an object outside the scene,
+        // neither found nor woken nor unloaded; only its copies take part.
+        public static GameObject Prefab(string name, string tag = "Untagged", params Type[] components)
+        {
+            bool building = Engine.building;
+            Engine.building = true;
+            try { var g = Make(name, tag, components); Engine.objects.Remove(g); return g; }
+            finally { Engine.building = building; }
+        }
+
+        // The other machine's Network.Instantiate of a shared prefab: a copy here that it owns.
+        public static GameObject Spawn(GameObject prefab, int group = 0) =>
+            (GameObject)Network.Spawn(prefab, prefab.transform.position, prefab.transform.rotation, group, (Network.remote ?? new NetworkPlayer { id = 1 }).id);
+
+        // The other machine connects to this server or leaves; this peer hears it in the network
+        // update of the next frame.
+        public static void Join() => Network.arriving.Add(() =>
         {
             Network.remote = new NetworkPlayer { id = 1 };
             Network.Broadcast("OnPlayerConnected", Network.remote.Value);
-        }
+        });
 
-        public static void Leave()
+        public static void Leave() => Network.arriving.Add(() =>
         {
             if (!Network.remote.HasValue) return;
             var p = Network.remote.Value;
             Network.remote = null;
             if (Network.isServer) Network.Broadcast("OnPlayerDisconnected", p);
             else { Network.peerType = NetworkPeerType.Disconnected; Network.Broadcast("OnDisconnectedFromServer", NetworkDisconnection.LostConnection); }
-        }
+        });
 
         public static void Receive(NetworkView view, string rpc, params object[] args) =>
             Network.Invoke(view, rpc, args, Network.remote ?? new NetworkPlayer { id = 1 });

@@ -12,7 +12,7 @@ namespace UnityEngine
     public enum NetworkPeerType { Disconnected, Server, Client, Connecting }
     public enum RPCMode { Server, Others, OthersBuffered, All, AllBuffered }
     public enum NetworkDisconnection { LostConnection = 20, Disconnected = 19 }
-    public enum NetworkConnectionError { NoError = 0, ConnectionFailed = 15 }
+    public enum NetworkConnectionError { NoError = 0, ConnectionFailed = 15, AlreadyConnectedToAnotherServer = -1 }
     public enum MasterServerEvent { RegistrationSucceeded = 23, HostListReceived = 21 }
 
     public struct NetworkPlayer
@@ -89,6 +89,8 @@ namespace UnityEngine
         public static NetworkPlayer[] connections => remote.HasValue ? new[] { remote.Value } : new NetworkPlayer[0];
         internal static NetworkPlayer? remote;
         internal static bool[] sending = Enumerable.Repeat(true, 32).ToArray();
+        // What the other peer did (connecting, joining, leaving), heard in the next network update.
+        internal static readonly List<Action> arriving = new List<Action>();
         internal static int levelPrefix;
         static int views;
 
@@ -96,6 +98,7 @@ namespace UnityEngine
         {
             peerType = NetworkPeerType.Disconnected; player = new NetworkPlayer(); remote = null;
             isMessageQueueRunning = true; sending = Enumerable.Repeat(true, 32).ToArray(); levelPrefix = 0; views = 0;
+            arriving.Clear(); lastSend = float.NegativeInfinity;
         }
 
         internal static void Broadcast(string message, params object[] args)
@@ -131,14 +134,21 @@ namespace UnityEngine
             return NetworkConnectionError.NoError;
         }
 
-        // Connecting to a host found in the master-server list makes this peer that host's client.
+        // Connecting to a host found in the master-server list makes this peer that host's client
+        // once the connection is made, in the next network update.
         public static NetworkConnectionError Connect(HostData host)
         {
             if (!MasterServer.hosts.Contains(host)) { Broadcast("OnFailedToConnect", NetworkConnectionError.ConnectionFailed); return NetworkConnectionError.ConnectionFailed; }
-            peerType = NetworkPeerType.Client;
-            player = new NetworkPlayer { id = 1 };
-            remote = new NetworkPlayer { id = 0 };
-            Broadcast("OnConnectedToServer");
+            if (peerType != NetworkPeerType.Disconnected) return NetworkConnectionError.AlreadyConnectedToAnotherServer;
+            peerType = NetworkPeerType.Connecting;
+            arriving.Add(() =>
+            {
+                if (peerType != NetworkPeerType.Connecting) return;
+                peerType = NetworkPeerType.Client;
+                player = new NetworkPlayer { id = 1 };
+                remote = new NetworkPlayer { id = 0 };
+                Broadcast("OnConnectedToServer");
+            });
             return NetworkConnectionError.NoError;
         }
 
@@ -158,11 +168,25 @@ namespace UnityEngine
 
         public static Object Instantiate(Object prefab, Vector3 position, Quaternion rotation, int group)
         {
-            var copy = Engine.Instantiate(prefab, position, rotation);
+            var copy = Spawn(prefab, position, rotation, group, player.id);
             var g = copy is GameObject o ? o : ((Component)copy).gameObject;
             var view = g.GetComponent<NetworkView>();
-            if (view != null) { view.viewID = new NetworkViewID { id = ++views, owner = player.id }; view.group = group; }
             if (peerType != NetworkPeerType.Disconnected) EngineHost.Host.Sent.Add(new EngineHost.Message(view, "Instantiate", RPCMode.OthersBuffered, new object[] { g.name, position, rotation, group }));
+            return copy;
+        }
+
+        // A copy whose views get their IDs (and owner) before it wakes, so Awake can ask isMine;
+        // the other peer's Network.Instantiate arrives here with that peer as the owner.
+        internal static Object Spawn(Object prefab, Vector3 position, Quaternion rotation, int group, int owner)
+        {
+            bool building = Engine.building;
+            Engine.building = true;
+            Object copy;
+            try { copy = Engine.Instantiate(prefab, position, rotation); }
+            finally { Engine.building = building; }
+            var g = copy is GameObject o ? o : ((Component)copy).gameObject;
+            foreach (NetworkView view in g.GetComponents(typeof(NetworkView))) { view.viewID = new NetworkViewID { id = ++views, owner = owner }; view.group = group; }
+            if (!building && g.activeSelf) Engine.Activated(g);
             return copy;
         }
 
@@ -187,12 +211,14 @@ namespace UnityEngine
         public static void SetLevelPrefix(int prefix) => levelPrefix = prefix;
         public static void SetSendingEnabled(int group, bool enabled) => sending[group] = enabled;
         public static float sendRate = 15;
-        static float lastSend;
+        static float lastSend = float.NegativeInfinity;
 
-        // The engine's network tick: each view this peer owns writes its observed script's state,
-        // which the host can read as the other peer would (Host.State).
+        // The engine's network update: what the other peer did arrives; then, at the send rate,
+        // each view this peer owns writes its observed script's state, which the host can read as
+        // the other peer would (Host.State).
         internal static void Tick()
         {
+            foreach (var a in arriving.ToList()) { arriving.Remove(a); a(); }
             if (peerType == NetworkPeerType.Disconnected || Time.realtimeSinceStartup - lastSend < 1 / sendRate) return;
             lastSend = Time.realtimeSinceStartup;
             foreach (var view in Object.FindObjectsOfType(typeof(NetworkView)).Cast<NetworkView>())
