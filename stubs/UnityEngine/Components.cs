@@ -27,48 +27,32 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public Vector3 velocity;
-        public Vector3 angularVelocity;
         public bool useGravity = true;
         public bool isKinematic;
         public bool freezeRotation;
-        public float mass = 1;
         public Quaternion rotation { get => transform.rotation; set => transform.rotation = value; }
         public Vector3 position { get => transform.position; set => transform.position = value; }
-        public void AddForce(Vector3 force) => velocity += force / mass;
     }
 
-    public class PhysicMaterial : Object
-    {
-        public float bounciness;
-        public float dynamicFriction;
-        public float staticFriction;
-    }
+    public class PhysicMaterial : Object { }
 
     public class Collider : Component
     {
         public bool enabled = true;
         public bool isTrigger;
         public PhysicMaterial material;
-        public PhysicMaterial sharedMaterial { get => material; set => material = value; }
     }
 
     public class SphereCollider : Collider
     {
         public float radius = 0.5f;
-        public Vector3 center;
     }
 
-    public class BoxCollider : Collider
-    {
-        public Vector3 size = Vector3.one;
-        public Vector3 center;
-    }
+    public class BoxCollider : Collider { }
 
     public class CharacterController : Collider
     {
         public Vector3 velocity { get; private set; }
-        public bool isGrounded => true;
-        public float radius = 0.5f, height = 2;
 
         // Moves by the given step; nothing in the way is computed.
         public CollisionFlags Move(Vector3 motion)
@@ -85,10 +69,7 @@ namespace UnityEngine
     public class Collision
     {
         public Collider collider { get; internal set; }
-        public GameObject gameObject => collider.gameObject;
         public Transform transform => collider.transform;
-        public Rigidbody rigidbody => collider.rigidbody;
-        public Vector3 relativeVelocity;
     }
 
     public class AudioClip : Object
@@ -101,15 +82,10 @@ namespace UnityEngine
         public AudioClip clip;
         public float volume = 1;
         public float pitch = 1;
-        public bool loop;
-        public bool mute;
-        public bool playOnAwake = true;
         public bool isPlaying { get; private set; }
         public int plays { get; private set; }
         public void Play() { if (enabled) { isPlaying = true; plays++; } }
-        public void PlayOneShot(AudioClip c) => Play();
         public void Stop() => isPlaying = false;
-        public void Pause() => isPlaying = false;
     }
 
     public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
@@ -120,24 +96,17 @@ namespace UnityEngine
         public float speed = 1;
         public float time;
         public float length = 1;
-        public float weight = 1;
         public int layer;
         public WrapMode wrapMode;
         public bool enabled;
-        public float normalizedTime { get => time / length; set => time = value * length; }
     }
-
-    public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
-    public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
 
     // Legacy animation: named states, each with its clip length (1 s, as no clips are shipped).
     public class Animation : Behaviour
     {
         Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
         List<string> queue = new List<string>();
-        public string clipName = "default";
         public WrapMode wrapMode;
-        public bool playAutomatically = true;
 
         internal override void Cloned()
         {
@@ -159,7 +128,6 @@ namespace UnityEngine
         public bool isPlaying => states.Values.Any(s => s.enabled);
         public bool IsPlaying(string name) => states.TryGetValue(name, out var s) && s.enabled;
 
-        public bool Play() => Play(clipName);
         public bool Play(string name)
         {
             var s = this[name];
@@ -168,16 +136,12 @@ namespace UnityEngine
             s.time = 0;
             return true;
         }
-        public bool Play(string name, PlayMode mode) => Play(name);
         public void CrossFade(string name) => Play(name);
-        public void CrossFade(string name, float fade) => Play(name);
-        public void PlayQueued(string name) => PlayQueued(name, QueueMode.CompleteOthers);
-        public void PlayQueued(string name, QueueMode mode)
+        public void PlayQueued(string name)
         {
-            if (mode == QueueMode.PlayNow || !isPlaying) Play(name); else queue.Add(name);
+            if (!isPlaying) Play(name); else queue.Add(name);
         }
         public void Stop() { foreach (var s in states.Values) { s.enabled = false; s.time = 0; } queue.Clear(); }
-        public void Stop(string name) { if (states.TryGetValue(name, out var s)) s.enabled = false; }
 
         internal void Advance(float dt)
         {
@@ -195,21 +159,15 @@ namespace UnityEngine
         }
     }
 
-    public class Texture : Object
-    {
-        public int width = 1, height = 1;
-    }
+    public class Texture : Object { }
 
     public class Texture2D : Texture { }
 
     public class Material : Object
     {
         public Texture mainTexture;
-        public Color color = Color.white;
-        public Shader shader;
         public Material() { }
-        public Material(Shader shader) { this.shader = shader; }
-        public Material(Material source) { mainTexture = source.mainTexture; color = source.color; shader = source.shader; name = source.name; }
+        public Material(Material source) { mainTexture = source.mainTexture; name = source.name; }
     }
 
     public class Renderer : Component
@@ -231,7 +189,6 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public int cullingMask = -1;
-        public float fieldOfView = 60;
     }
 
     public class ParticleSystem : Component
@@ -263,16 +220,9 @@ namespace UnityEngine
         internal override Rect PixelInset() => pixelInset;
     }
 
-    public class GUIStyle
-    {
-        public int fontSize;
-    }
+    public class GUIStyle { }
 
-    public class GUISkin : Object
-    {
-        public GUIStyle button = new GUIStyle();
-        public GUIStyle label = new GUIStyle();
-    }
+    public class GUISkin : Object { }
 
     public static class GUI
     {
@@ -292,7 +242,6 @@ namespace UnityEngine
         public bool active = true;
         internal static iPhoneKeyboard current;
         public static iPhoneKeyboard Open(string text) => current = new iPhoneKeyboard { text = text };
-        public static iPhoneKeyboard Open(string text, iPhoneKeyboardType type) => Open(text);
         public static iPhoneKeyboard Open(string text, iPhoneKeyboardType type, bool autocorrection, bool multiline, bool secure, bool alert) => Open(text);
         public static iPhoneKeyboard Open(string text, iPhoneKeyboardType type, bool autocorrection, bool multiline, bool secure, bool alert, string placeholder) => Open(text);
     }

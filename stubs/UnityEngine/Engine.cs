@@ -92,8 +92,6 @@ namespace UnityEngine
             return methods[(type, name)] = found;
         }
 
-        internal static bool Has(MonoBehaviour b, string name) => Find(b.GetType(), name, 0) != null;
-
         // Sends a message the way the engine does: the method by name, with its argument if it
         // takes one; an IEnumerator result runs as a coroutine; an exception is logged, not thrown.
         internal static object Call(MonoBehaviour b, string name, params object[] args)
@@ -279,8 +277,8 @@ namespace UnityEngine
         }
 
         // Copies an object as Instantiate does: the copy's references to parts of the original point
-        // at the copy's own parts; the copy wakes at once.
-        internal static Object Instantiate(Object original, Vector3? position, Quaternion? rotation)
+        // at the copy's own parts; the copy wakes at once, after prepare (if given) has set it up.
+        internal static Object Instantiate(Object original, Vector3? position, Quaternion? rotation, Action<GameObject> prepare = null)
         {
             GameObject source = original is GameObject g ? g : ((Component)original).owner;
             var copy = (GameObject)source.Copy();
@@ -306,6 +304,7 @@ namespace UnityEngine
             if (rotation.HasValue) copy.transform.rotation = rotation.Value;
             objects.Add(copy);
             foreach (var n in fresh) if (n is Animation a) animations.Add(a);
+            prepare?.Invoke(copy);
             if (!building && copy.activeSelf) foreach (var m in fresh.OfType<MonoBehaviour>()) Wake(m);
             return original is GameObject ? copy : parts[original] as Object;
         }

@@ -94,8 +94,8 @@ namespace EngineHost
             Input.touchList.Clear();
             Input.touchList.Add(new UnityEngine.Touch { position = at, phase = phase, deltaPosition = phase == TouchPhase.Began ? Vector2.zero : at - old.position, tapCount = 1 });
             Input.mousePosition = at;
-            if (phase == TouchPhase.Began) { Input.mouseDown[0] = true; Input.mouseHeld[0] = true; }
-            if (phase == TouchPhase.Ended) { Input.mouseUp[0] = true; Input.mouseHeld[0] = false; }
+            if (phase == TouchPhase.Began) Input.mouseDown[0] = true;
+            if (phase == TouchPhase.Ended) Input.mouseUp[0] = true;
         }
 
         // A click on the screen at a point: mouse down and up, and the OnGUI button under it.
@@ -108,7 +108,6 @@ namespace EngineHost
         }
 
         public static void Press(KeyCode key) { Input.keysDown.Add(key); Frame(); }
-        public static void Hold(KeyCode key, bool held) { if (held) Input.keysHeld.Add(key); else Input.keysHeld.Remove(key); }
         public static void Axis(string axis, float value) => Input.axes[axis] = value;
 
         // Types into the open on-screen keyboard and closes it.
@@ -133,11 +132,9 @@ namespace EngineHost
         {
             var ca = a.GetComponent<Collider>(); var cb = b.GetComponent<Collider>();
             if (ca == null || cb == null || !ca.enabled || !cb.enabled) return;
-            Send(a, "OnCollisionEnter", new Collision { collider = cb, relativeVelocity = Velocity(b) - Velocity(a) });
-            Send(b, "OnCollisionEnter", new Collision { collider = ca, relativeVelocity = Velocity(a) - Velocity(b) });
+            Send(a, "OnCollisionEnter", new Collision { collider = cb });
+            Send(b, "OnCollisionEnter", new Collision { collider = ca });
         }
-
-        static Vector3 Velocity(GameObject g) => g.rigidbody != null ? g.rigidbody.velocity : Vector3.zero;
 
         static void Send(GameObject g, string message, object arg)
         {
@@ -150,7 +147,7 @@ namespace EngineHost
         // server, its leaving, its RPCs and its observed state.
         public static HostData RemoteHost(string gameType)
         {
-            var h = new HostData { gameType = gameType, gameName = "ServerName", comment = "ServerDescription", playerLimit = 2, connectedPlayers = 1 };
+            var h = new HostData { gameType = gameType, gameName = "ServerName", comment = "ServerDescription" };
             MasterServer.hosts.Add(h);
             return h;
         }

@@ -13,7 +13,6 @@ namespace UnityEngine
     public enum RPCMode { Server, Others, OthersBuffered, All, AllBuffered }
     public enum NetworkDisconnection { LostConnection = 20, Disconnected = 19 }
     public enum NetworkConnectionError { NoError = 0, ConnectionFailed = 15, AlreadyConnectedToAnotherServer = -1 }
-    public enum MasterServerEvent { RegistrationSucceeded = 23, HostListReceived = 21 }
 
     public struct NetworkPlayer
     {
@@ -31,17 +30,12 @@ namespace UnityEngine
     public struct NetworkMessageInfo
     {
         public NetworkPlayer sender;
-        public double timestamp;
         public NetworkView networkView;
     }
 
     public class HostData
     {
         public string gameType, gameName, comment;
-        public string[] ip = { "" };
-        public int port;
-        public int connectedPlayers, playerLimit;
-        public bool useNat;
         internal bool local;
     }
 
@@ -51,7 +45,6 @@ namespace UnityEngine
         internal readonly List<object> values;
         int next;
         public bool isWriting { get; }
-        public bool isReading => !isWriting;
         internal BitStream(bool writing, List<object> values) { isWriting = writing; this.values = values; }
         void Take<T>(ref T v) { if (isWriting) values.Add(v); else if (next < values.Count) v = (T)values[next++]; }
         public void Serialize(ref bool v) => Take(ref v);
@@ -86,7 +79,6 @@ namespace UnityEngine
         public static bool isClient => peerType == NetworkPeerType.Client;
         public static bool isMessageQueueRunning = true;
         public static NetworkPlayer player { get; internal set; }
-        public static NetworkPlayer[] connections => remote.HasValue ? new[] { remote.Value } : new NetworkPlayer[0];
         internal static NetworkPlayer? remote;
         internal static bool[] sending = Enumerable.Repeat(true, 32).ToArray();
         // What the other peer did (connecting, joining, leaving), heard in the next network update.
@@ -152,9 +144,6 @@ namespace UnityEngine
             return NetworkConnectionError.NoError;
         }
 
-        public static NetworkConnectionError Connect(string ip, int port) =>
-            Connect(MasterServer.hosts.FirstOrDefault(h => h.ip.Contains(ip) && h.port == port));
-
         public static void Disconnect() => Disconnect(200);
         public static void Disconnect(int timeout)
         {
@@ -179,15 +168,10 @@ namespace UnityEngine
         // the other peer's Network.Instantiate arrives here with that peer as the owner.
         internal static Object Spawn(Object prefab, Vector3 position, Quaternion rotation, int group, int owner)
         {
-            bool building = Engine.building;
-            Engine.building = true;
-            Object copy;
-            try { copy = Engine.Instantiate(prefab, position, rotation); }
-            finally { Engine.building = building; }
-            var g = copy is GameObject o ? o : ((Component)copy).gameObject;
-            foreach (NetworkView view in g.GetComponents(typeof(NetworkView))) { view.viewID = new NetworkViewID { id = ++views, owner = owner }; view.group = group; }
-            if (!building && g.activeSelf) Engine.Activated(g);
-            return copy;
+            return Engine.Instantiate(prefab, position, rotation, g =>
+            {
+                foreach (NetworkView view in g.GetComponents(typeof(NetworkView))) { view.viewID = new NetworkViewID { id = ++views, owner = owner }; view.group = group; }
+            });
         }
 
         public static void Destroy(GameObject target)
@@ -235,19 +219,16 @@ namespace UnityEngine
     {
         internal static readonly List<HostData> hosts = new List<HostData>();
         static HostData[] polled = new HostData[0];
-        public static string ipAddress = "127.0.0.1";
 
         public static void RegisterHost(string gameType, string gameName, string comment)
         {
             if (!Network.isServer) return;
             hosts.RemoveAll(h => h.local);
-            hosts.Add(new HostData { gameType = gameType, gameName = gameName, comment = comment, local = true, playerLimit = 2, connectedPlayers = 1 });
-            Network.Broadcast("OnMasterServerEvent", MasterServerEvent.RegistrationSucceeded);
+            hosts.Add(new HostData { gameType = gameType, gameName = gameName, comment = comment, local = true });
         }
 
         public static void RequestHostList(string gameType) => polled = hosts.Where(h => h.gameType == gameType).ToArray();
         public static HostData[] PollHostList() => polled;
-        public static void ClearHostList() => polled = new HostData[0];
         internal static void Reset() { hosts.Clear(); polled = new HostData[0]; }
     }
 }

@@ -144,10 +144,8 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         internal bool awoken, started;
-        public bool useGUILayout = true;
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
         public Coroutine StartCoroutine_Auto(IEnumerator routine) => Engine.StartCoroutine(this, routine);
-        public void StopAllCoroutines() => Engine.StopCoroutines(this);
     }
 
     public class Transform : Component
@@ -158,16 +156,11 @@ namespace UnityEngine
         // The scripts never parent one object to another, so local and world space are one.
         public Vector3 localPosition { get => position; set => position = value; }
         public Quaternion localRotation { get => rotation; set => rotation = value; }
-        public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
-        public Vector3 localEulerAngles { get => eulerAngles; set => eulerAngles = value; }
         public Vector3 forward { get => rotation * Vector3.forward; set => rotation = Quaternion.LookRotation(value); }
         public Vector3 right => rotation * Vector3.right;
         public Vector3 up => rotation * Vector3.up;
         public Vector3 TransformDirection(Vector3 d) => rotation * d;
         public void Translate(Vector3 d) => position += rotation * d;
-        public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
-        public void Rotate(float x, float y, float z) => rotation = rotation * Quaternion.Euler(x, y, z);
-        public void LookAt(Vector3 p) => rotation = Quaternion.LookRotation(p - position);
     }
 
     public sealed class Coroutine
@@ -188,14 +181,11 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
-
     public sealed class AsyncOperation : YieldInstruction
     {
         internal string level;
         public bool allowSceneActivation = true;
         public bool isDone { get; internal set; }
-        public float progress => isDone ? 1 : 0.9f;
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]

@@ -20,7 +20,6 @@ namespace UnityEngine
     }
 
     public enum SystemLanguage { English, Italian, French, German, Spanish, Unknown }
-    public enum RuntimePlatform { Android, IPhonePlayer, WindowsPlayer, LinuxPlayer }
 
     public static class Application
     {
@@ -28,7 +27,6 @@ namespace UnityEngine
         public static int loadedLevel { get; internal set; } = -1;
         public static SystemLanguage systemLanguage = SystemLanguage.English;
         public static int targetFrameRate = -1;
-        public static RuntimePlatform platform = RuntimePlatform.Android;
 
         // The build order of the scenes: the project's scene list (scenes.txt beside the program),
         // one scene name a line; a scene's build index is its place there.
@@ -44,7 +42,6 @@ namespace UnityEngine
         }
 
         public static void LoadLevel(string name) => Engine.pendingLevel = name;
-        public static void LoadLevel(int index) => LoadLevel(scenes[index]);
         public static AsyncOperation LoadLevelAsync(string name) => Engine.LoadAsync(name);
         public static void OpenURL(string url) => EngineHost.Host.Urls.Add(url);
         public static void Quit() => EngineHost.Host.Quit = true;
@@ -56,17 +53,13 @@ namespace UnityEngine
         public static bool HasKey(string key) => values.ContainsKey(key);
         public static void DeleteKey(string key) => values.Remove(key);
         public static void DeleteAll() => values.Clear();
-        public static void Save() { }
         public static void SetInt(string key, int value) => values[key] = value;
         public static void SetFloat(string key, float value) => values[key] = value;
         public static void SetString(string key, string value) => values[key] = value ?? "";
         // A value saved with another type's setter reads as the getter's default.
-        public static int GetInt(string key) => GetInt(key, 0);
-        public static int GetInt(string key, int otherwise) => values.TryGetValue(key, out var v) && v is int i ? i : otherwise;
-        public static float GetFloat(string key) => GetFloat(key, 0);
-        public static float GetFloat(string key, float otherwise) => values.TryGetValue(key, out var v) && v is float f ? f : otherwise;
-        public static string GetString(string key) => GetString(key, "");
-        public static string GetString(string key, string otherwise) => values.TryGetValue(key, out var v) && v is string s ? s : otherwise;
+        public static int GetInt(string key) => values.TryGetValue(key, out var v) && v is int i ? i : 0;
+        public static float GetFloat(string key) => values.TryGetValue(key, out var v) && v is float f ? f : 0;
+        public static string GetString(string key) => values.TryGetValue(key, out var v) && v is string s ? s : "";
     }
 
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
@@ -88,20 +81,15 @@ namespace UnityEngine
     {
         internal static readonly List<Touch> touchList = new List<Touch>();
         internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
-        internal static readonly HashSet<KeyCode> keysHeld = new HashSet<KeyCode>();
-        internal static readonly bool[] mouseDown = new bool[3], mouseUp = new bool[3], mouseHeld = new bool[3];
+        internal static readonly bool[] mouseDown = new bool[3], mouseUp = new bool[3];
         internal static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
         public static Vector3 mousePosition;
-        public static bool multiTouchEnabled = true;
 
         public static int touchCount => touchList.Count;
-        public static Touch[] touches => touchList.ToArray();
         public static Touch GetTouch(int index) => touchList[index];
         public static bool GetMouseButtonDown(int button) => mouseDown[button];
         public static bool GetMouseButtonUp(int button) => mouseUp[button];
-        public static bool GetMouseButton(int button) => mouseHeld[button];
         public static bool GetKeyDown(KeyCode key) => keysDown.Contains(key);
-        public static bool GetKey(KeyCode key) => keysHeld.Contains(key) || keysDown.Contains(key);
         public static float GetAxis(string axis) => axes.TryGetValue(axis, out var v) ? v : 0;
 
         internal static void EndFrame()
@@ -120,8 +108,8 @@ namespace UnityEngine
 
         internal static void Reset()
         {
-            touchList.Clear(); keysDown.Clear(); keysHeld.Clear(); axes.Clear(); mousePosition = Vector3.zero;
-            for (int i = 0; i < 3; i++) { mouseDown[i] = false; mouseUp[i] = false; mouseHeld[i] = false; }
+            touchList.Clear(); keysDown.Clear(); axes.Clear(); mousePosition = Vector3.zero;
+            for (int i = 0; i < 3; i++) { mouseDown[i] = false; mouseUp[i] = false; }
         }
     }
 
