@@ -26,6 +26,7 @@ public class Arrowopt : MonoBehaviour {
 				
 				//Check Racquet 
 				
+				int browsed = Racquet.racquet;
 				if (Racquet.racquet == 1) 
 					PlayerPrefs.SetInt("Racquet", Racquet.racquet);
 				if (Racquet.racquet == 2) 
@@ -90,6 +91,7 @@ public class Arrowopt : MonoBehaviour {
 					}
 				
 				
+				if (Racquet.racquet != browsed) {Abilitypoint.Racpow = 10; Abilitypoint.Racacc = 10;}
 				//Save Player 1
 				
 				PlayerPrefs.SetInt("Player", Player.player);

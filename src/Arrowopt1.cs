@@ -19,6 +19,7 @@ public class Arrowopt1 : MonoBehaviour
 			EMTransition.gameObject.SetActive (true);
 			yield return new WaitForSeconds (0.5f);
 		}
+		int browsed=Racquet.racquet;
 		if(Racquet.racquet==1)
 		{
 			PlayerPrefs.SetInt("Racquet",Racquet.racquet);
@@ -119,6 +120,7 @@ public class Arrowopt1 : MonoBehaviour
 				PlayerPrefs.SetInt("Racquet",Racquet.racquet);
 			}
 		}
+		if(Racquet.racquet!=browsed) {Abilitypoint.Racpow=10; Abilitypoint.Racacc=10;}
 		PlayerPrefs.SetInt ("Player", Player.player);
 		PlayerPrefs.SetInt ("Outfit", Outfit.outfit);
 		PlayerPrefs.SetInt ("AP", Abilitypoint.AP);

@@ -36,6 +36,8 @@ public class Back : MonoBehaviour
 			Score.set03=false;
 			Score.tiebreak=false;
 			Exhibition.exhibition= false;
+			Servizio.prima=true;
+			Servizio0.prima=true;
 			StartCoroutine ( Exit (  ) );
 			return;
 		}

@@ -363,6 +363,7 @@ public class Charge1m : MonoBehaviour
         }
 
         if (Joystick1pm.pressed == yb) {
+            this.character.enabled = true;
             if (!Onar.te && Charge1m.tiro == yb) {
                 this.character.enabled = false;
             }

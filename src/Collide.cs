@@ -12,6 +12,10 @@ public class Collide : MonoBehaviour
         Application.LoadLevel("Tennis Menu");
     }
 
+    public virtual void OnDisconnectedFromServer(NetworkDisconnection info) {
+        OnPlayerDisconnected(Network.player);
+    }
+
     public virtual void OnCollisionEnter(Collision collision) {
         if (collision.transform.tag == "Ball(Clone)") {
             if (Application.loadedLevelName == "Tennis Multi Serve1p") {

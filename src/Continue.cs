@@ -50,6 +50,7 @@ public void OnClick()
 			attiva=true;
 			keyboard = iPhoneKeyboard.Open ("Player 1",iPhoneKeyboardType.Default, false, false, false, true );
 			}	
+		int browsed=Racquet.racquet;
 		if(Racquet.racquet==1)
 			PlayerPrefs.SetInt("Racquet",Racquet.racquet);
 		
@@ -125,6 +126,7 @@ public void OnClick()
 				PlayerPrefs.SetInt("Racquet",Racquet.racquet);
 				}
 		
+		if(Racquet.racquet!=browsed) {Abilitypoint.Racpow=10; Abilitypoint.Racacc=10;}
 		PlayerPrefs.SetInt("Player",Player.player);
 		PlayerPrefs.SetInt("Character",Player.character);
 		PlayerPrefs.SetInt("Outfit",Outfit.outfit);

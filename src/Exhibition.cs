@@ -23,6 +23,7 @@ public class Exhibition : MonoBehaviour {
 			Destroy(GameObject.FindGameObjectWithTag("buttontw"));
 			Destroy(GameObject.FindGameObjectWithTag("buttoninfo"));
 			exhibition = true;
+			Menu2.multi = false;
 			Magliaopponent.stoprandom = false;
 			EMTransition.gameObject.SetActive(true);
 		    	op = Application.LoadLevelAsync("Tennis Menu Exhibition");

@@ -6,7 +6,7 @@ public class Final : MonoBehaviour {
 	public GameObject EMTransition;
 
 	public virtual void Start () {
-		((UILabel) GetComponent(typeof(UILabel))).text = "    Your Final Rank    \n " + Tour.rank + " \n\n Thanks for playing " ;
+		((UILabel) GetComponent(typeof(UILabel))).text = "    Your Final Rank    \n " + PlayerPrefs.GetInt("Rank") + " \n\n Thanks for playing " ;
 		}
 
 	public virtual void Update () {

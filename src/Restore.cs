@@ -4,5 +4,6 @@ public class Restore : MonoBehaviour
 {
     public virtual void OnClick()
     {
+        IABAndroid.restoreTransactions();
     }
 }

@@ -87,13 +87,17 @@ public class Servizio : MonoBehaviour
 				}
 				yield return new WaitForSeconds(0.1f);
 				this.ball.rigidbody.useGravity = true;
-				this.ball.rigidbody.velocity = new Vector3(0.2f, 6.2f, -0.5f);
+				if (Servizio.lunch == yes)
+				{
+					this.ball.rigidbody.velocity = new Vector3(0.2f, 6.2f, -0.5f);
+					Servizio.lunch = false;
+				}
 				((Charge1)base.GetComponent(typeof(Charge1))).enabled = true;
 				Servizio.lancio = 3;
 			}
-			// With Onas.tf set, lancio stays 2 for about 0.94 seconds, so coroutines started on
-			// later frames also enter this branch; lunch lets only the first of them set the toss
-			// velocity.
+			// lancio stays 2 until the first coroutine's wait ends (0.1 s, or about 0.94 s with
+			// Onas.tf set), so coroutines started on later frames also enter these branches; lunch
+			// lets only the first of them set the toss velocity.
 			if (Onas.tf == yes)
 			{
 				if (PlayerPrefs.GetInt("Camera") != 0)

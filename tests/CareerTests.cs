@@ -283,6 +283,28 @@ public class CareerTests : Game
         Assert.Empty(Host.Errors);
     }
 
+    // A visit to Multiplayer leaves no network mode behind for Exhibition's court.
+    [Fact]
+    public void ExhibitionAfterAVisitToMultiplayerOpensTheMatch()
+    {
+        Host.Scenes["Tennis Menu"] = () =>
+        {
+            Make<Menu2>("Multiplayer").EMTransition = Transition();
+            Make<Exhibition>("Exhibition").EMTransition = transition;
+            Make("Music", "audio", typeof(AudioSource));
+        };
+        Host.Start("Tennis Menu");
+        Host.Click(GameObject.Find("Multiplayer"));
+        Host.Run(0.6f);
+        Host.Start("Tennis Menu");
+        Host.Click(GameObject.Find("Exhibition"));
+        Host.Run(3);
+        Host.Click(Courts("Grass"));
+        Host.Run(3);
+        Assert.Equal(new[] { "Tennis Menu", "Tennis Connection", "Tennis Menu", "Tennis Menu Exhibition", "Tennis Menu Exhibition", "Tennis Single Serve1p" }, Host.Loaded);
+        Assert.Empty(Host.Errors);
+    }
+
     [Fact]
     public void InTheTourTheCourtOpensTheTourCardAndInMultiplayerTheConnection()
     {
@@ -414,7 +436,7 @@ public class CareerTests : Game
     [Fact]
     public void TheFinalShowsTheRankAndATapClearsTheTourMarks()
     {
-        Tour.rank = 12;
+        PlayerPrefs.SetInt("Rank", 12);
         for (int i = 1; i <= 13; i++) PlayerPrefs.SetInt("spunta" + i, 1);
         Ending<Final>("Tennis Final");
         Assert.Equal("    Your Final Rank    \n 12 \n\n Thanks for playing ", GameObject.Find("Tennis Final").GetComponent<UILabel>().text);
@@ -422,6 +444,17 @@ public class CareerTests : Game
         Assert.DoesNotContain(Enumerable.Range(1, 13), i => PlayerPrefs.HasKey("spunta" + i));
         Host.Run(3);
         Assert.Equal("Tennis Menu", Application.loadedLevelName);
+        Assert.Empty(Host.Errors);
+    }
+
+    // The Masters lost at rank 100 saves 96, and the final screen shows that rank.
+    [Fact]
+    public void TheFinalShowsTheRankSavedAtTheMastersEnd()
+    {
+        Host.Scenes["Tennis Final"] = () => Make("Final", "Untagged", typeof(UILabel), typeof(Final));
+        MatchEnds(false, false, 2, 13);
+        Host.Run(2.7f);
+        Assert.Equal("    Your Final Rank    \n 96 \n\n Thanks for playing ", GameObject.Find("Final").GetComponent<UILabel>().text);
         Assert.Empty(Host.Errors);
     }
 

@@ -217,6 +217,24 @@ public class MatchTests : Game
         Assert.Empty(Host.Errors);
     }
 
+    // Without the meter (Offas) the toss goes up once, and the serve flies where Charge1 sends it.
+    [Fact]
+    public void WithoutTheMeterTheServeGoesToTheBox()
+    {
+        Cameramotion.stopfilm = true;
+        Onas.tf = false;
+        Match("Tennis Single Serve1p", true);
+        var spot = new Vector3(1943.704f, 74.84f, 2175.459f);
+        player.transform.position = male.transform.position = spot;
+        charge.obiettivoservizio.position = spot + new Vector3(-3, -1, -18);
+        Host.Frame();
+        Host.Tap(Button);
+        Host.Run(0.5f);
+        Assert.True(Interact.colpita1);
+        Assert.InRange(Landing(spot.y - 1).z, spot.z - 21, spot.z - 15);
+        Assert.Empty(Host.Errors);
+    }
+
     [Fact]
     public void TheComputerTossesItsServeUpAndTheCrowdQuietens()
     {

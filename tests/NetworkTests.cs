@@ -304,6 +304,29 @@ public class NetworkTests : Game
         Assert.Empty(Host.Errors);
     }
 
+    // The referee's stop() takes the server's legs after a point; in the receiving scene a power press
+    // gives them back, as it does the client's, and the joystick runs the player.
+    [Fact]
+    public void TheServersPlayerRunsWhenReceiving()
+    {
+        Dentro1m.counter1 = 3;
+        Server();
+        ServerServes();
+        Host.Run(1);
+        Host.Trigger(ins, Ball);
+        Host.Trigger(in1, Ball);
+        Host.Run(4);
+        Assert.Equal("Tennis Multi Serve0p", Application.loadedLevelName);
+        Host.Tap(new Vector2(768, 128));
+        var start = P1.transform.position;
+        Host.Touch(new Vector2(100, 100), TouchPhase.Began);
+        Host.Frame();
+        Host.Touch(new Vector2(100, 160), TouchPhase.Moved);
+        Host.Frame(10);
+        Assert.True(Vector3.Distance(start, P1.transform.position) > 0.1f);
+        Assert.Empty(Host.Errors);
+    }
+
     [Fact]
     public void AServeOutOfTheBoxIsAFaultThenADoubleFaultAndShotsOutOrIntoTheNetLoseThePoint()
     {
@@ -397,6 +420,17 @@ public class NetworkTests : Game
         Assert.True(P0 == null && P1 == null && Ball == null && GameObject.Find("Connect") == null);
         MasterServer.RequestHostList("First Person Tennis");
         Assert.Empty(MasterServer.PollHostList());
+        Assert.Empty(Host.Errors);
+    }
+
+    [Fact]
+    public void LosingTheServerTidiesTheClientAndLeavesForTheMenu()
+    {
+        Client();
+        Host.Leave();
+        Host.Frame();
+        Assert.Equal("Tennis Menu", Application.loadedLevelName);
+        Assert.True(P0 == null && P1 == null && Ball == null && GameObject.Find("Connect") == null);
         Assert.Empty(Host.Errors);
     }
 

@@ -324,6 +324,22 @@ public class ProfileTests : Game
         Assert.Empty(Host.Errors);
     }
 
+    // A racquet browsed but not bought goes back to racquet 1 with racquet 1's own stats, which the
+    // match reads, from Continue and from the back arrows alike.
+    [Fact]
+    public void AnUnboughtRacquetIsSavedAsRacquetOneWithItsStats()
+    {
+        OnePlayer();
+        for (int r = 1; r < 9; r++) Host.Click(GameObject.FindWithTag("buttonracket"));
+        Assert.Equal(100, Abilitypoint.Racpow);
+        Host.Click(cont);
+        Assert.Equal((1, 10f, 10f), (PlayerPrefs.GetInt("Racquet"), PlayerPrefs.GetFloat("Racpow"), PlayerPrefs.GetFloat("Racacc")));
+        (Racquet.racquet, Abilitypoint.Racpow, Abilitypoint.Racacc) = (9, 100, 100);
+        Host.Click(Make("Arrow", "Untagged", typeof(Arrowopt1)));
+        Assert.Equal((1, 10f, 10f), (PlayerPrefs.GetInt("Racquet"), PlayerPrefs.GetFloat("Racpow"), PlayerPrefs.GetFloat("Racacc")));
+        Assert.Empty(Host.Errors);
+    }
+
     // The ownership rule: racquet n (2..9) is kept only with "buyracket" n-1, else Continue resets it to 1;
     // the buy sprite shows only for a racquet not owned.
     [Fact]
@@ -436,12 +452,13 @@ public class ProfileTests : Game
     [Fact]
     public void AnUnpaidPurchaseUnlocksNothingAndShowsTheWaitPanelForThreeSeconds()
     {
-        GameObject buy = null, tour = null, ap = null, store = null, panel = null;
+        GameObject buy = null, tour = null, ap = null, store = null, panel = null, restore = null;
         OnePlayer(() =>
         {
             buy = Make("Buy racquet", "buyracquet", typeof(UISprite), typeof(Buyracquet));
             tour = Make("Buy tour", "Untagged", typeof(Buytour));
             ap = Make("Buy AP", "Untagged", typeof(Likebuy));
+            restore = Make("Restore", "Untagged", typeof(Restore));
             panel = Make("Store");
             panel.SetActive(false);
             store = Make("Store button", "Untagged", typeof(Openpanelap));
@@ -462,6 +479,8 @@ public class ProfileTests : Game
             Host.Run(0.2f);
             Assert.Equal((false, 5), (panelwait.activeSelf, camera.camera.cullingMask));
         }
+        Host.Click(restore);
+        Host.Frame(2);
         Assert.False(PlayerPrefs.HasKey("buyracket1") || PlayerPrefs.HasKey("buytour") || Abilitypoint.AP != 10);
         Assert.True(buy.GetComponent<UISprite>().enabled);
 
@@ -492,6 +511,28 @@ public class ProfileTests : Game
         Assert.False(panelwait.activeSelf);
         Host.Click(cont);
         Assert.Equal(9, PlayerPrefs.GetInt("Racquet"));
+        Assert.Empty(Host.Errors);
+    }
+
+    // Restore gets back what the store kept: the racquet bought, not the 50 AP, which was used up.
+    [Fact]
+    public void RestoreBringsBackABoughtRacquetButNotTheUsedPoints()
+    {
+        GameObject buy = null, ap = null, restore = null;
+        OnePlayer(() =>
+        {
+            buy = Make("Buy racquet", "buyracquet", typeof(UISprite), typeof(Buyracquet));
+            ap = Make("Buy AP", "Untagged", typeof(Likebuy));
+            restore = Make("Restore", "Untagged", typeof(Restore));
+        });
+        IABAndroid.paid = true;
+        Racquet.racquet = 4;
+        foreach (var button in new[] { buy, ap }) { Host.Click(button); Host.Frame(2); }
+        PlayerPrefs.DeleteKey("buyracket3");
+        Host.Click(restore);
+        Host.Frame(2);
+        Assert.True(PlayerPrefs.HasKey("buyracket3"));
+        Assert.Equal(60, Abilitypoint.AP);
         Assert.Empty(Host.Errors);
     }
 

@@ -234,6 +234,31 @@ public class RefereeTests : Match
         Assert.Empty(Host.Errors);
     }
 
+    // Back after a fault leaves no second serve behind: the next match starts on a first serve.
+    [Fact]
+    public void AfterAFaultAndBackTheNextMatchStartsOnAFirstServe()
+    {
+        Open("Tennis Single Serve1p");
+        Serve();
+        Report(in0);
+        Host.Build(() =>
+        {
+            var back = Make("Back", "Untagged", typeof(GUITexture), typeof(Back));
+            back.GetComponent<Back>().EMTransition = Make("EMTransition");
+            back.transform.position = new Vector3(0.5f, 0.5f, 0);
+            back.transform.localScale = new Vector3(0.1f, 0.1f, 1);
+        });
+        Host.Tap(new Vector2(480, 320));
+        Host.Run(0.6f);
+        Assert.Equal("Tennis Menu", Application.loadedLevelName);
+        Open("Tennis Single Serve1p");
+        Serve();
+        Report(in0);
+        Assert.True(scndserve.activeSelf);
+        Assert.Equal(0, Dentro0.counter0 + Dentro1.counter1);
+        Assert.Empty(Host.Errors);
+    }
+
     [Fact]
     public void TheOpponentsSecondServeInTheNetIsADoubleFaultAndThePlayersPoint()
     {

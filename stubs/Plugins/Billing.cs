@@ -1,8 +1,10 @@
 // Stand-in for the Android in-app billing plugin (IABAndroid and its IABAndroidManager). There is
 // no store here: every purchase is answered unpaid. As on the device, the answer comes a frame
 // later as a message to the scene object named "IABAndroidManager", whose manager raises it as an
-// event; with no such object the answer is lost.
+// event; with no such object the answer is lost. A restore answers each product the store keeps
+// as a purchase that succeeded: those bought while paid, except the consumable 50 AP.
 using System;
+using System.Linq;
 using UnityEngine;
 
 public static class IABAndroid
@@ -12,11 +14,21 @@ public static class IABAndroid
 
     public static void init(string publicKey) { }
 
+    static string[] kept = new string[0];
+
     public static void purchaseProduct(string productId)
     {
-        var courier = new GameObject("IABAndroid answer");
-        courier.AddComponent<Answer>().Send(paid ? "purchaseSucceeded" : "purchaseFailed", productId);
+        if (paid && !productId.EndsWith(".buy50ap") && !kept.Contains(productId)) kept = kept.Append(productId).ToArray();
+        Reply(paid ? "purchaseSucceeded" : "purchaseFailed", productId);
     }
+
+    public static void restoreTransactions()
+    {
+        foreach (var productId in kept) Reply("purchaseSucceeded", productId);
+    }
+
+    static void Reply(string message, string productId) =>
+        new GameObject("IABAndroid answer").AddComponent<Answer>().Send(message, productId);
 
     class Answer : MonoBehaviour
     {
