@@ -8,7 +8,7 @@ using Xunit;
 
 public class ProfileTests : Game
 {
-    GameObject cont, panelwait, transition, camera, apLabel;
+    GameObject cont, panelwait, transition, camera, apLabel, buy, tour, ap, restore;
 
     static GameObject Bar() => Make("Bar", "Untagged", typeof(UISprite));
     static float Fill(GameObject bar) => bar.GetComponent<UISprite>().fillAmount;
@@ -48,6 +48,16 @@ public class ProfileTests : Game
         });
         Host.Frame();
     }
+
+    // The same scene with the shop's buttons: a racquet, the tour, 50 AP, and Restore.
+    void Shop(Action more = null) => OnePlayer(() =>
+    {
+        buy = Make("Buy racquet", "buyracquet", typeof(UISprite), typeof(Buyracquet));
+        tour = Make("Buy tour", "Untagged", typeof(Buytour));
+        ap = Make("Buy AP", "Untagged", typeof(Likebuy));
+        restore = Make("Restore", "Untagged", typeof(Restore));
+        more?.Invoke();
+    });
 
     // A GUITexture menu item at a place on the screen (0..1), shown at alpha 0.5, with its scripts.
     static GameObject Item(string name, float x, float y, params Type[] scripts)
@@ -345,8 +355,7 @@ public class ProfileTests : Game
     [Fact]
     public void OnlyAnOwnedRacquetIsKeptAndShowsNoBuySprite()
     {
-        GameObject buy = null;
-        OnePlayer(() => buy = Make("Buy racquet", "buyracquet", typeof(UISprite), typeof(Buyracquet)));
+        Shop();
         void Again() { Continue.fermapulsanti = false; PlayerPrefs.DeleteKey("Name"); Host.Click(cont); }
         for (int r = 1; r <= 9; r++)
         {
@@ -452,13 +461,9 @@ public class ProfileTests : Game
     [Fact]
     public void AnUnpaidPurchaseUnlocksNothingAndShowsTheWaitPanelForThreeSeconds()
     {
-        GameObject buy = null, tour = null, ap = null, store = null, panel = null, restore = null;
-        OnePlayer(() =>
+        GameObject store = null, panel = null;
+        Shop(() =>
         {
-            buy = Make("Buy racquet", "buyracquet", typeof(UISprite), typeof(Buyracquet));
-            tour = Make("Buy tour", "Untagged", typeof(Buytour));
-            ap = Make("Buy AP", "Untagged", typeof(Likebuy));
-            restore = Make("Restore", "Untagged", typeof(Restore));
             panel = Make("Store");
             panel.SetActive(false);
             store = Make("Store button", "Untagged", typeof(Openpanelap));
@@ -494,13 +499,7 @@ public class ProfileTests : Game
     [Fact]
     public void APaidPurchaseUnlocksWhatWasBought()
     {
-        GameObject buy = null, tour = null, ap = null;
-        OnePlayer(() =>
-        {
-            buy = Make("Buy racquet", "buyracquet", typeof(UISprite), typeof(Buyracquet));
-            tour = Make("Buy tour", "Untagged", typeof(Buytour));
-            ap = Make("Buy AP", "Untagged", typeof(Likebuy));
-        });
+        Shop();
         IABAndroid.paid = true;
         Racquet.racquet = 9;
         foreach (var button in new[] { buy, tour, ap }) { Host.Click(button); Host.Frame(2); }
@@ -518,13 +517,7 @@ public class ProfileTests : Game
     [Fact]
     public void RestoreBringsBackABoughtRacquetButNotTheUsedPoints()
     {
-        GameObject buy = null, ap = null, restore = null;
-        OnePlayer(() =>
-        {
-            buy = Make("Buy racquet", "buyracquet", typeof(UISprite), typeof(Buyracquet));
-            ap = Make("Buy AP", "Untagged", typeof(Likebuy));
-            restore = Make("Restore", "Untagged", typeof(Restore));
-        });
+        Shop();
         IABAndroid.paid = true;
         Racquet.racquet = 4;
         foreach (var button in new[] { buy, ap }) { Host.Click(button); Host.Frame(2); }
