@@ -10,7 +10,7 @@ public class Final : MonoBehaviour {
 		}
 
 	public virtual void Update () {
-	        if(Input.GetMouseButtonUp(0))
+	        if(Input.GetMouseButtonUp(0) && !EMTransition.activeSelf)
 		{
 			PlayerPrefs.DeleteKey("spunta1");
 			PlayerPrefs.DeleteKey("spunta2");

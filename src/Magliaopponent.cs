@@ -31,8 +31,8 @@ public class Magliaopponent : MonoBehaviour
 			if(randomcharacter >= 6)
 				Magliaopponent.randomcharacter = randomcharacter - 5;
 
-			Magliaopponent.randommaglia = UnityEngine.Random.Range(1,5);
-			Magliaopponent.randomracchetta = UnityEngine.Random.Range(1,9);
+			Magliaopponent.randommaglia = UnityEngine.Random.Range(1,6);
+			Magliaopponent.randomracchetta = UnityEngine.Random.Range(1,10);
 		}
 
 		racchetteopponent = GameObject.FindGameObjectsWithTag("polysurface0");

@@ -20,6 +20,9 @@ public class Matchstats : MonoBehaviour
 	public virtual IEnumerator OnClick()
 	{
 		bool a = true;
+		if (EMTransition.activeSelf) yield break;
+		((Winner0)GameObject.FindGameObjectWithTag("Scoreboard").GetComponent(typeof(Winner0))).StopAllCoroutines();
+		((Winner1)GameObject.FindGameObjectWithTag("Scoreboard").GetComponent(typeof(Winner1))).StopAllCoroutines();
 		Fermapulsanti.fermapulsanti = true;
 		Servizio.prima = true;
 		Dentro0.counter0 = 0;

@@ -51,7 +51,7 @@ public partial class Round : UnityEngine.MonoBehaviour
         Servizio.serve = true;
         Servizio0.serve = true;
         DentroS.entrata = false;
-        opponentnum = UnityEngine.Random.Range(51 - Round.turno * 10, 51 - Round.turno * 10 + 9);
+        opponentnum = UnityEngine.Random.Range(51 - Round.turno * 10, 51 - Round.turno * 10 + 10);
         if (UnityEngine.PlayerPrefs.GetInt("Player") == 1)
         {
             if (opponentnum == 1)

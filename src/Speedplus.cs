@@ -12,7 +12,7 @@ public class Speedplus : MonoBehaviour
 
 	public virtual void Start()
 	{
-		((UISprite)this.energyBar.GetComponent(typeof(UISprite))).fillAmount = Abilitypoint.Speed;
+		((UISprite)this.energyBar.GetComponent(typeof(UISprite))).fillAmount = (Abilitypoint.Speed + Abilitypoint.Basespeed) / 100;
 	}
 
 	public virtual void OnClick()

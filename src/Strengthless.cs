@@ -8,7 +8,7 @@ public class Strengthless : MonoBehaviour
 
 	public virtual void Start()
 	{
-		((UISprite)energyBar.GetComponent(typeof(UISprite))).fillAmount = (float)Abilitypoint.Strength;
+		((UISprite)energyBar.GetComponent(typeof(UISprite))).fillAmount = ((float)Abilitypoint.Strength + (float)Abilitypoint.Basestrenght) / 100f;
 	}
 
 	public virtual void OnClick()

@@ -297,7 +297,7 @@ void Update () {
 IEnumerator OnClick () {
 if(!fermapulsanti){
  fermapulsanti = true;
-if(accessotorneo==false)yield break;
+if(accessotorneo==false){fermapulsanti = false; yield break;}
 
  if (torneo == 13){
  
@@ -315,6 +315,7 @@ if(accessotorneo==false)yield break;
 	labelmaster.active = true;
 	yield return new WaitForSeconds(2);
 	labelmaster.active = false;
+	fermapulsanti = false;
 			}
  }
  else{

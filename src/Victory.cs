@@ -9,11 +9,11 @@ public class Victory : MonoBehaviour {
 public GameObject EMTransition;
 	
 	/// <summary>
-	/// Any left mouse release anywhere on screen starts a new Press coroutine, so clicking several
-	/// times starts several copies that each save and fade.
+	/// The first left mouse release anywhere on screen starts the Press coroutine; once it has shown
+	/// the transition, later releases are ignored, so the tour is saved and faded once.
 	/// </summary>
 	void Update () {
-		if (Input.GetMouseButtonUp(0)) {
+		if (Input.GetMouseButtonUp(0) && !EMTransition.activeSelf) {
 			StartCoroutine(Press());
 		}
 	}

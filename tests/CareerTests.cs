@@ -129,6 +129,28 @@ public class CareerTests : Game
         Assert.Equal(6, PlayerPrefs.GetInt("Tour"));
     }
 
+    // A refused tour and the Masters' warning leave the card and the back arrow free.
+    [Fact]
+    public void ARefusedTourOrTheMastersWarningKeepsTheButtonsWorking()
+    {
+        Tournament.torneo = 13;
+        PlayerPrefs.SetInt("spunta12", 1);
+        TourSelect();
+        Host.Click(card);
+        Host.Run(2.1f);
+        Host.Click(card);
+        Assert.True(master.activeSelf);
+        Host.Run(2.1f);
+        Arrow<Frecciameno>();
+        Host.Click(card);
+        var back = Make<Arrowtourselect>("Back");
+        back.EMTransition = transition;
+        Make("Music", "audio", typeof(AudioSource));
+        Host.Click(back.gameObject);
+        Host.Run(3);
+        Assert.Equal("Tennis Menu 1 Player", Application.loadedLevelName);
+    }
+
     // "Tennis Tour": the card's labels and picture.
     void TourCard()
     {
@@ -402,6 +424,21 @@ public class CareerTests : Game
         Assert.Empty(Host.Errors);
     }
 
+    // Stats tapped during the winner's wait, and again: the career is saved once.
+    [Theory]
+    [InlineData(false, false, 94, 6, 1, true, "Tennis Menu 1 Player")]
+    [InlineData(true, true, 0, 0, 3, false, "Tennis Menu")]
+    public void MatchStatsTappedTwiceSavesTheCareerOnce(bool exhibition, bool won, int rank, int ap, int round, bool done, string next)
+    {
+        MatchEnds(exhibition, won, 3);
+        Host.Click(stats);
+        Host.Click(stats);
+        Host.Run(3);
+        Assert.Equal((rank, ap, ap, round, done), Career());
+        Assert.Equal(new[] { "Tennis Single Serve1p", next }, Host.Loaded);
+        Assert.Empty(Host.Errors);
+    }
+
     // "Tennis Victory" and "Tennis Final": a label with its script, the music.
     void Ending<T>(string scene) where T : MonoBehaviour
     {
@@ -430,6 +467,20 @@ public class CareerTests : Game
         Assert.Equal(new[] { "Tennis Victory", next }, Host.Loaded);
         Assert.Equal(rank, PlayerPrefs.GetInt("Rank"));
         Assert.Equal((1, exhibition ? 1 : 0, false), (Round.turno, PlayerPrefs.GetInt("Roundexh"), Exhibition.exhibition));
+        Assert.Empty(Host.Errors);
+    }
+
+    [Fact]
+    public void ASecondTapOnTheVictoryIsIgnored()
+    {
+        Round.turno = 6; Tour.tour = 4; Tour.rank = 100;
+        Ending<Victory>("Tennis Victory");
+        Host.Tap(Vector2.zero);
+        Host.Run(0.3f);
+        Host.Tap(Vector2.zero);
+        Host.Run(3);
+        Assert.Equal(new[] { "Tennis Victory", "Tennis Menu 1 Player" }, Host.Loaded);
+        Assert.Equal(88, PlayerPrefs.GetInt("Rank"));
         Assert.Empty(Host.Errors);
     }
 

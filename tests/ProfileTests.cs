@@ -315,6 +315,16 @@ public class ProfileTests : Game
         Assert.Empty(Host.Errors);
     }
 
+    // A bar starts where a click would draw it: the saved stat plus the player's base (20), over 100.
+    [Fact]
+    public void TheStatBarsStartAtTheSavedStatPlusItsBase()
+    {
+        PlayerPrefs.SetFloat("Strength", 30); PlayerPrefs.SetFloat("Speed", 40);
+        GameObject[] b = null;
+        OnePlayer(() => b = StatButtons());
+        Assert.Equal(new[] { 0.5f, 0.5f, 0.6f, 0.6f }, b.Skip(2).Select(x => Fill((GameObject)((dynamic)x.GetComponent<MonoBehaviour>()).energyBar)));
+    }
+
     // Job 9
     [Fact]
     public void ContinueSavesTheTypedNameCutToEightLettersAndTheProfileAndOpensTheTourSelect()

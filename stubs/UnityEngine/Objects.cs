@@ -146,6 +146,7 @@ namespace UnityEngine
         internal bool awoken, started;
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
         public Coroutine StartCoroutine_Auto(IEnumerator routine) => Engine.StartCoroutine(this, routine);
+        public void StopAllCoroutines() => Engine.StopCoroutines(this);
     }
 
     public class Transform : Component
