@@ -155,7 +155,7 @@ forehand=false; backhand=false;Joystick1.increasing=false; tiro=false;}
 	float ppp5_x;
 	
 	if (Onar.te==true){
-	if(Joystick1.pressed==false && tirato==false && tiro==true){
+	if(tirato==false && tiro==true){
 	posf_y=posizionerimbalzo.z-posizionepl0.z;
 	posf_z=posizionerimbalzo.x-posizionepl0.x;
 	pos_m=posf_z/posf_y;
@@ -164,6 +164,7 @@ forehand=false; backhand=false;Joystick1.increasing=false; tiro=false;}
 	polig_x=v2*pos_m;
 	x_1=polig_x-posf_z;
 	pil_x=posizionerimbalzo.x+x_1;
+	if(Joystick1.pressed==false){
 	ppp_x=Mathf.SmoothStep (myTransform.position.x, pil_x, Time.deltaTime *(speed+6));
 	ppp= myTransform.position;ppp.x = ppp_x;myTransform.position = ppp;
 
@@ -173,7 +174,7 @@ forehand=false; backhand=false;Joystick1.increasing=false; tiro=false;}
 	male00.transform.rotation = Quaternion.Slerp (male00.transform.rotation, guarda, Time.deltaTime * 6);	
 	male00.animation["run"].speed = Mathf.Clamp(direzione.magnitude/2, 0, 1);
 	male00.animation.Play("run");
-	}
+	}}
 	
 	}
 	else{

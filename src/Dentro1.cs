@@ -261,6 +261,10 @@ public class Dentro1 : MonoBehaviour
 				{
 					Application.LoadLevel("Tennis Single Serve1p");
 				}
+				if (Dentro0.counter0 + counter1 > 24)
+				{
+					Application.LoadLevel(new[] { "Tennis Single Serve1p", "Tennis Single Serve0ps", "Tennis Single Serve0p", "Tennis Single Serve1ps" }[(Dentro0.counter0 + counter1) % 4]);
+				}
 			}
 			if (!Score.onservice && Score.tiebreak == flag)
 			{
@@ -363,6 +367,10 @@ public class Dentro1 : MonoBehaviour
 				if (Dentro0.counter0 + counter1 == 24)
 				{
 					Application.LoadLevel("Tennis Single Serve0p");
+				}
+				if (Dentro0.counter0 + counter1 > 24)
+				{
+					Application.LoadLevel(new[] { "Tennis Single Serve0p", "Tennis Single Serve1ps", "Tennis Single Serve1p", "Tennis Single Serve0ps" }[(Dentro0.counter0 + counter1) % 4]);
 				}
 			}
 		}

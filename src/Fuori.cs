@@ -165,6 +165,7 @@ public class Fuori : MonoBehaviour
 				if (Dentro0.counter0 + Dentro1.counter1 == 22)Application.LoadLevel("Tennis Single Serve0p");
 				if (Dentro0.counter0 + Dentro1.counter1 == 23)Application.LoadLevel("Tennis Single Serve1ps");
 				if (Dentro0.counter0 + Dentro1.counter1 == 24)Application.LoadLevel("Tennis Single Serve1p");
+				if (Dentro0.counter0 + Dentro1.counter1 > 24)Application.LoadLevel(new[] { "Tennis Single Serve1p", "Tennis Single Serve0ps", "Tennis Single Serve0p", "Tennis Single Serve1ps" }[(Dentro0.counter0 + Dentro1.counter1) % 4]);
 			}
 			if (Score.onservice == false && Score.tiebreak == z) 
 			{
@@ -193,6 +194,7 @@ public class Fuori : MonoBehaviour
 				if (Dentro0.counter0 + Dentro1.counter1 == 22)Application.LoadLevel("Tennis Single Serve1p");
 				if (Dentro0.counter0 + Dentro1.counter1 == 23)Application.LoadLevel("Tennis Single Serve0ps");
 				if (Dentro0.counter0 + Dentro1.counter1 == 24)Application.LoadLevel("Tennis Single Serve0p");
+				if (Dentro0.counter0 + Dentro1.counter1 > 24)Application.LoadLevel(new[] { "Tennis Single Serve0p", "Tennis Single Serve1ps", "Tennis Single Serve1p", "Tennis Single Serve0ps" }[(Dentro0.counter0 + Dentro1.counter1) % 4]);
 			}
 			yield break;
 		}			

@@ -175,6 +175,7 @@ public class DentroS : UnityEngine.MonoBehaviour {
 		    if((Dentro0.counter0+Dentro1.counter1)==23) UnityEngine.Application.LoadLevel("Tennis Single Serve1ps");
 		    
 		    if((Dentro0.counter0+Dentro1.counter1)==24) UnityEngine.Application.LoadLevel("Tennis Single Serve1p");
+		    if((Dentro0.counter0+Dentro1.counter1)>24) UnityEngine.Application.LoadLevel(new[] { "Tennis Single Serve1p", "Tennis Single Serve0ps", "Tennis Single Serve0p", "Tennis Single Serve1ps" }[(Dentro0.counter0+Dentro1.counter1)%4]);
 		    
 		    
 		    }
@@ -211,6 +212,7 @@ public class DentroS : UnityEngine.MonoBehaviour {
 		    if((Dentro0.counter0+Dentro1.counter1)==23) UnityEngine.Application.LoadLevel("Tennis Single Serve0ps");
 		    
 		    if((Dentro0.counter0+Dentro1.counter1)==24) UnityEngine.Application.LoadLevel("Tennis Single Serve0p");
+		    if((Dentro0.counter0+Dentro1.counter1)>24) UnityEngine.Application.LoadLevel(new[] { "Tennis Single Serve0p", "Tennis Single Serve1ps", "Tennis Single Serve1p", "Tennis Single Serve0ps" }[(Dentro0.counter0+Dentro1.counter1)%4]);
 		    
 		    
 		    }        	

@@ -66,7 +66,7 @@ public class Pause : MonoBehaviour {
  Look.target=GameObject.FindWithTag("Ball");
  GameObject.FindWithTag("MainCamera").transform.localPosition=new Vector3( 0, 1.2f, -2);
  GameObject.FindWithTag("MainCamera").transform.localRotation = Quaternion.Euler(10.7f,0,0);
- if(male !=null){
+ if(male !=null && racket !=null){
 	  	male.renderer.material=materialecorpo;
 	    male.layer=0;
 	    racket.layer=0;
@@ -89,7 +89,7 @@ public class Pause : MonoBehaviour {
  Look.target=GameObject.FindWithTag("Ball");
  	GameObject.FindWithTag("MainCamera").transform.localPosition=new Vector3( 0, 0.7f, -0.5f);
  	GameObject.FindWithTag("MainCamera").transform.localRotation = Quaternion.Euler( 10, 0, 0);
-	    if(male !=null){
+	    if(male !=null && racket !=null){
 	  	male.renderer.material=materialecorpo;
 	    male.layer=1;
 	    racket.layer=1;}
@@ -108,7 +108,7 @@ public class Pause : MonoBehaviour {
  	GameObject.FindWithTag("Player1").transform.localRotation =Quaternion.Euler( 0, 180, 0);
  	GameObject.FindWithTag("MainCamera").transform.localPosition=new Vector3( 0, 2, -4.3f);
  	GameObject.FindWithTag("MainCamera").transform.localRotation = Quaternion.Euler( 14, 0, 0);
-	    if(male !=null){
+	    if(male !=null && racket !=null){
 	  	male.renderer.material=materialecorpo;
 	    male.layer=0;
 	    racket.layer=0;

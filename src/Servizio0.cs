@@ -31,6 +31,7 @@ public class Servizio0 : MonoBehaviour
 
 	public virtual void Start()
 	{
+		Servizio0.lunch = true;
 		if (Application.loadedLevelName == "Tennis Help 3")
 		{
 			Servizio0.serve = true;
@@ -72,8 +73,7 @@ public class Servizio0 : MonoBehaviour
 		this.collider.enabled = false;
 		yield return new WaitForSeconds(0.3f);
 		this.ball.rigidbody.useGravity = true;
-		// Nothing here sets lunch back to true, so after the first launch later Serve0 runs turn
-		// gravity on but skip the throw.
+		// Start rearms lunch (a static, kept across scene loads), so each serve scene throws once.
 		if (Servizio0.lunch == yes)
 		{
 			this.ball.rigidbody.velocity = Vector3.zero;

@@ -177,6 +177,23 @@ public class MatchTests : Game
         Assert.Empty(Host.Errors);
     }
 
+    // A finger held down in swipe mode keeps the player from running, but the swing still starts
+    // by the line the ball comes on (x 1.25 at the player), and the player steps across to hit it.
+    [Fact]
+    public void InSwipeModeAHeldFingerStillSwingsAtTheBallsLine()
+    {
+        Onar.te = true;
+        Match("Tennis Single Serve0p", false);
+        player.transform.position = new Vector3(3, 1, 10);
+        Incoming();
+        Host.Touch(At(0.6f, 0.3f), TouchPhase.Began);
+        Host.Run(2);
+        Assert.True(Joystick1.pressed);
+        Assert.True(charge.hitsound.isPlaying);
+        Assert.True(Interact.colpita1);
+        Assert.Empty(Host.Errors);
+    }
+
     [Fact]
     public void TheServeMeterSweepsAfterTheTossAPressStopsItAndTheServeGoesToTheBox()
     {

@@ -305,6 +305,30 @@ public class RefereeTests : Match
         Assert.Empty(Host.Errors);
     }
 
+    // Past twelve-all a tie-break goes on: each referee opens the serve scene the points played give.
+    [Fact]
+    public void ATieBreakPastTwelveAllGoesOnToTheNextServe()
+    {
+        Score.game10 = Score.game11 = 3; Score.tiebreak = true;
+        Dentro0.counter0 = Dentro1.counter1 = 12;
+        Open("Tennis Single Serve1p");
+        Servizio.prima = false; Interact.colpita1 = true;   // the player's double fault (DentroS): 13-12
+        Report(in0);
+        Host.Run(4.1f);
+        Interact.colpita1 = true; DentroS.entrata = true;   // the player's winner (Dentro0): 13-13
+        Report(in0); Report(in0);
+        Host.Run(4.1f);
+        Interact.colpita0 = true; DentroS.entrata = true;   // the computer's winner (Dentro1): 14-13
+        Report(in1); Report(in1);
+        Host.Run(4.1f);
+        Interact.colpita0 = true; DentroS.entrata = true;   // the computer's shot out (Fuori): 14-14
+        Report(outs);
+        Host.Run(4.1f);
+        Assert.Equal(new[] { "Tennis Single Serve1p", "Tennis Single Serve0ps", "Tennis Single Serve0p", "Tennis Single Serve1ps", "Tennis Single Serve1p" }, Host.Loaded);
+        Assert.Equal((" 14", " 14", true), (Score.punto0, Score.punto1, Score.tiebreak));
+        Assert.Empty(Host.Errors);
+    }
+
     [Fact]
     public void WinningTheSetEnablesWinner1()
     {
