@@ -187,7 +187,7 @@ public class Charge0m : MonoBehaviour {
                     male00.animation.CrossFade("idle");
                 }
             }
-            if (netdistance > 7.5 & (myTransform.position.x >= ball.transform.position.x) && !stopanimation && tiro == true && distance2 <= 4) {
+            if (ball != null && netdistance > 7.5 & (myTransform.position.x >= ball.transform.position.x) && !stopanimation && tiro == true && distance2 <= 4) {
                 forehand = true;
                 if (JoystickCircle0m.outputXY.y >= 0 && Joystick0pm.swipeangle.y >= 0) {
                     anim0 = 5;
@@ -198,7 +198,7 @@ public class Charge0m : MonoBehaviour {
                 }
                 stopanimation = true;
             }
-            if (netdistance > 7.5 & (myTransform.position.x <= ball.transform.position.x) && !stopanimation && tiro == true && distance2 <= 4) {
+            if (ball != null && netdistance > 7.5 & (myTransform.position.x <= ball.transform.position.x) && !stopanimation && tiro == true && distance2 <= 4) {
                 backhand = true;
                 if (JoystickCircle0m.outputXY.y >= 0 && Joystick0pm.swipeangle.y >= 0) {
                     anim0 = 6;
@@ -229,13 +229,13 @@ public class Charge0m : MonoBehaviour {
                 }
                 backhand = false;
            }
-           if (netdistance <= 7.5 & (myTransform.position.x >= ball.transform.position.x) && !stopanimation && tiro == true && distance2 <= 4) {
+           if (ball != null && netdistance <= 7.5 & (myTransform.position.x >= ball.transform.position.x) && !stopanimation && tiro == true && distance2 <= 4) {
                 forehand = true;
                 anim0 = 11;
                 male00.animation.Play("volleyfor1");
                 stopanimation = true;
            }
-           if (netdistance <= 7.5 & (myTransform.position.x <= ball.transform.position.x) && !stopanimation && tiro == true && distance2 <= 4) {
+           if (ball != null && netdistance <= 7.5 & (myTransform.position.x <= ball.transform.position.x) && !stopanimation && tiro == true && distance2 <= 4) {
                 backhand = true;
                 anim0 = 12;
                 male00.animation.Play("volleyback1");
@@ -319,16 +319,16 @@ public class Charge0m : MonoBehaviour {
                   shotforce = 8;
        		  	  shothigh = 0;
      	    }
-       	    if (netdistance > 7.5f && Joystick0pm.swipeangle.y < 0) {
+       	    if (netdistance > 7.5f && JoystickCircle0m.outputXY.y < 0) {
                   shotforce = 10;
        		  	  shothigh = 1;
        	    }
-       	    if (netdistance <= 7.5f && Joystick0pm.swipeangle.y < 0) {
+       	    if (netdistance <= 7.5f && JoystickCircle0m.outputXY.y < 0) {
        	    	shotforce = 5;
        		  	shothigh = 0;	
      	    }  
        }
-       if(Onar.te == false && inTrigger == true && tiro == true)
+       if(Onar.te == false && inTrigger == true && tiro == true && !tirato)
        	  if((ball.transform.position.z - myTransform.position.z <= 0.3f) & distance2 <= 1.3f){
        	   shoothit = new Vector3(-JoystickCircle0m.outputXY.x * 4 + (1945 - transform.position.x), 80 - ball.transform.position.y +  shothigh, Mathf.Min(shotforce + 4 + (Joystick0pm.thePower) / 10, shotforce + 7));
     	   networkView.RPC ("Shootgeneral", RPCMode.Server, shoothit);
@@ -345,7 +345,7 @@ public class Charge0m : MonoBehaviour {
            Effetto.colpita0 = true;
 	       StartCoroutine(wait());
 	  }
-	  if(Onar.te == true && inTrigger == true && tiro == true)
+	  if(Onar.te == true && inTrigger == true && tiro == true && !tirato)
        	  if((ball.transform.position.z - myTransform.position.z <= 0.3f) & distance2 <= 1.3f){
        	   if(Joystick0pm.pressed == true){
        	   		shoothit = new Vector3(-JoystickCircle0m.outputXY.x * 4 + (1945 - transform.position.x), 80 - ball.transform.position.y +  shothigh, Mathf.Min(shotforce + 4 + (Joystick0pm.thePower) / 10, shotforce + 7));

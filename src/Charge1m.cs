@@ -429,19 +429,19 @@ public class Charge1m : MonoBehaviour
                 Charge1m.shothigh = 0;
             }
 
-            if (!(b <= 7.5F) && !(Joystick1pm.swipeangle.y >= 0)) {
+            if (!(b <= 7.5F) && !(JoystickCircle1m.outputXY.y >= 0)) {
                 Charge1m.shotforce = -10;
                 Charge1m.shothigh = 1;
             }
 
-            if (!(b > 7.5F) && !(Joystick1pm.swipeangle.y >= 0)) {
+            if (!(b > 7.5F) && !(JoystickCircle1m.outputXY.y >= 0)) {
                 Charge1m.shotforce = -5;
                 Charge1m.shothigh = 0;
             }
         }
 
         if (!Onar.te && this.inTrigger == yb) {
-            if (Charge1m.tiro == yb) {
+            if (Charge1m.tiro == yb && !this.tirato) {
                 if (!(this.ball.transform.position.z - this.myTransform.position.z > 0.3F) & !(x > 1.3F)) {
                     this.ball.rigidbody.velocity = Vector3.zero;
                     this.ball.rigidbody.useGravity = false;
@@ -466,7 +466,7 @@ public class Charge1m : MonoBehaviour
 
         if (Onar.te == yb) {
             if (this.inTrigger == yb) {
-                if (Charge1m.tiro == yb) {
+                if (Charge1m.tiro == yb && !this.tirato) {
                     if (!(this.ball.transform.position.z - this.myTransform.position.z > 0.3F) & !(x > 1.3F)) {
                         this.ball.rigidbody.velocity = Vector3.zero;
                         this.ball.rigidbody.useGravity = false;

@@ -47,6 +47,8 @@ public void Clientbutton()
   		for (int i = 0; i < hostData.Length; i++)
 			Network.Connect(hostData[i]);
 		}
+	// The list comes from the master server some frames later: Update asks again once it is here.
+	refreshing = hostData == null;
 	}
 
 
@@ -68,6 +70,12 @@ public static bool serverstart;
 public void Update()
 	{
 	bool a=true;
+	if(refreshing && MasterServer.PollHostList().Length > 0)
+		Clientbutton();
+	if(keyboard1 != null)
+		connectToIP = keyboard1.text;
+	if(keyboard2 != null && System.Int32.TryParse(keyboard2.text, out portconverted))
+		connectPort = keyboard2.text;
 	if(serverstart==a)
 		{
 		portconverted=System.Int32.Parse(connectPort);
@@ -90,7 +98,7 @@ public void stopmovementonserve0()
 		{
 		GameObject.FindWithTag("Ball(Clone)").rigidbody.useGravity=false;
 		GameObject.FindWithTag("Ball(Clone)").rigidbody.velocity = Vector3.zero;
-		GameObject.FindWithTag("Ball(Clone)").rigidbody.rotation=new Quaternion(0,0,0,0);
+		GameObject.FindWithTag("Ball(Clone)").rigidbody.rotation=Quaternion.identity;
 		}
 	if(GameObject.FindWithTag("Player1m(Clone)")!=null)
 		{
@@ -121,7 +129,7 @@ public void stopmovementonserve1()
 		{
 		GameObject.FindWithTag("Ball(Clone)").rigidbody.useGravity=false;
 		GameObject.FindWithTag("Ball(Clone)").rigidbody.velocity = Vector3.zero;
-		GameObject.FindWithTag("Ball(Clone)").rigidbody.rotation=new Quaternion(0,0,0,0);
+		GameObject.FindWithTag("Ball(Clone)").rigidbody.rotation=Quaternion.identity;
 		}
 	if(GameObject.FindWithTag("Player1m(Clone)")!=null)
 		{

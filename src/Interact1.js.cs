@@ -114,7 +114,7 @@ public class Dentro1m : UnityEngine.MonoBehaviour {
 		UnityEngine.Network.Destroy(UnityEngine.GameObject.FindWithTag("Torso"));
 		UnityEngine.Network.Destroy(UnityEngine.GameObject.FindWithTag("Hips"));
 		UnityEngine.Network.Destroy(UnityEngine.GameObject.FindWithTag("Hipso"));
-		UnityEngine.Network.Destroy(UnityEngine.GameObject.FindWithTag("Torso"));
+		UnityEngine.Network.Destroy(UnityEngine.GameObject.FindWithTag("Torsoo"));
 		UnityEngine.Network.Destroy(UnityEngine.GameObject.FindWithTag("Heado"));
      }
 	public virtual void Main () {}

@@ -113,7 +113,7 @@ public class DentroSm : UnityEngine.MonoBehaviour {
 		UnityEngine.Network.Destroy(UnityEngine.GameObject.FindWithTag("Torso"));
 		UnityEngine.Network.Destroy(UnityEngine.GameObject.FindWithTag("Hips"));
 		UnityEngine.Network.Destroy(UnityEngine.GameObject.FindWithTag("Hipso"));
-		UnityEngine.Network.Destroy(UnityEngine.GameObject.FindWithTag("Torso"));
+		UnityEngine.Network.Destroy(UnityEngine.GameObject.FindWithTag("Torsoo"));
 		UnityEngine.Network.Destroy(UnityEngine.GameObject.FindWithTag("Heado"));
 		}
            

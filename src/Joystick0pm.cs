@@ -129,7 +129,7 @@ public class Joystick0pm : MonoBehaviour
 						}
 					}
 
-					if (touch.phase == TouchPhase.Ended)
+					if (touch.phase == TouchPhase.Ended && pressed)
 					{
 						pressed = false;
 						increasing = true;

@@ -114,7 +114,7 @@ public class Joystick1pm : MonoBehaviour
 					thePower = 0;
 					EnergyBar.valuer = 0;
 				}
-				if (touch.phase == TouchPhase.Ended)
+				if (touch.phase == TouchPhase.Ended && pressed)
 				{
 					pressed = false;
 					increasing = true;

@@ -18,7 +18,7 @@ public class Lookmulti : MonoBehaviour
 
 	public virtual void LateUpdate()
 	{
-		Quaternion quaternion = default(Quaternion);
+		Quaternion quaternion = transform.rotation;
 		if (smooth)
 		{
 			if ((UnityEngine.Object)ball == (UnityEngine.Object)null)

@@ -1,8 +1,8 @@
 /*
  * Loads the match scene on every networked peer once a connection exists, and returns to the empty
- * scene on disconnect. OnGUI sends one buffered LoadLevel RPC, guarded by playing. LoadLevel
- * pauses traffic, sets a new level prefix, loads the scene, resumes traffic and then notifies
- * every object.
+ * scene on disconnect. The server's OnGUI sends one buffered LoadLevel RPC, guarded by playing.
+ * LoadLevel pauses traffic, sets a new level prefix, loads the scene, resumes traffic and then
+ * notifies every object.
  */
 using System;
 using System.Collections;
@@ -38,16 +38,14 @@ public class NetworkLevelLoad : MonoBehaviour
 			!playing)
 		{
 			playing = true;
-			// Old buffered RPCs are cleared first so that peers joining later receive only this
-			// load. AllBuffered then delivers it to them.
-			Network.RemoveRPCsInGroup(0);
-			Network.RemoveRPCsInGroup(1);
-			networkView.RPC("LoadLevel", RPCMode.AllBuffered, (object)levelName, lastLevelPrefix + 1);
+			// A client sends no load of its own: the server's buffered one loads the level here.
 		}
 		if (Network.isServer && Network.peerType != NetworkPeerType.Disconnected &&
 			!playing)
 		{
 			playing = true;
+			// Old buffered RPCs are cleared first so that peers joining later receive only this
+			// load. AllBuffered then delivers it to them.
 			Network.RemoveRPCsInGroup(0);
 			Network.RemoveRPCsInGroup(1);
 			networkView.RPC("LoadLevel", RPCMode.AllBuffered, (object)levelName, lastLevelPrefix + 1);

@@ -100,7 +100,7 @@ public class NetworkTests : Game
         Host.RemoteHost("First Person Tennis");
         Host.Start("Tennis Connection", () => MakeConnect());
         GameObject.Find("Connect").GetComponent<Connect>().Clientbutton();
-        Host.Frame();
+        Host.Frame(2);
         Host.Spawn(ballPrefab);
         Host.Spawn(player1Prefab);
         Host.Frame();
@@ -142,6 +142,7 @@ public class NetworkTests : Game
         Assert.True(Grass.grass);
         Assert.Equal("Tennis Connection 1", Application.loadedLevelName);
         MasterServer.RequestHostList("First Person Tennis");
+        Host.Frame();
         Assert.Equal("ServerName", MasterServer.PollHostList().Single().gameName);
 
         Host.Join();
@@ -167,6 +168,7 @@ public class NetworkTests : Game
         Host.RemoteHost("First Person Tennis");
         Host.Start("Tennis Connection", () => { MakeConnect(); join = Make("Connect button", "Untagged", typeof(connectbutton)); });
         Host.Click(join);
+        Host.Frame();
         Assert.True(Network.isClient);
         Assert.Equal("Tennis Multi Serve1p", Application.loadedLevelName);
         Assert.Equal("Player0m(Clone)", (string)Host.Sent.Single(m => m.Name == "Instantiate").Args[0]);
@@ -257,13 +259,15 @@ public class NetworkTests : Game
         Host.ReceiveState(P0.networkView, new() { new Vector3(1946, 75, 2152) });
         Assert.Equal(new Vector3(1946, 75, 2152), P0.transform.position);
 
+        // The ball crosses the court back to this player, who presses and hits it.
+        Host.Run(0.6f);
         Host.Touch(new Vector2(768, 128), TouchPhase.Began);
         Host.Frame(2);
         Assert.True(Charge1m.tiro);
         Ball.transform.position = P1.transform.position + new Vector3(0.5f, 0, -0.2f);
         Ball.rigidbody.velocity = Vector3.zero;
         Host.Trigger(P1, Ball);
-        Host.Frame();
+        Host.Frame(3);
         Assert.Equal(2, Rpcs.Count(r => r == "Colpita1true"));
         Assert.True(Ball.rigidbody.velocity.z < 0);
         Assert.True(Effetto.colpita1);
@@ -419,6 +423,7 @@ public class NetworkTests : Game
         Assert.Equal("Tennis Menu", Application.loadedLevelName);
         Assert.True(P0 == null && P1 == null && Ball == null && GameObject.Find("Connect") == null);
         MasterServer.RequestHostList("First Person Tennis");
+        Host.Frame();
         Assert.Empty(MasterServer.PollHostList());
         Assert.Empty(Host.Errors);
     }
@@ -445,6 +450,63 @@ public class NetworkTests : Game
         Assert.Empty(Host.Errors);
     }
 
+    // The address and port typed on the keyboards are kept, and the server listens on that port.
+    [Fact]
+    public void TheTypedAddressAndPortAreKept()
+    {
+        Host.Start("Tennis Connection", () => MakeConnect());
+        var c = GameObject.Find("Connect").GetComponent<Connect>();
+        c.IPbutton();
+        Host.Type("192.168.1.20");
+        c.Portbutton();
+        Host.Type("26000");
+        Host.Frame();
+        Connect.serverstart = true;
+        Host.Frame();
+        Assert.Equal("192.168.1.20", c.connectToIP);
+        Assert.Equal(26000, c.portconverted);
+        Assert.True(Network.isServer);
+        Assert.Empty(Host.Errors);
+    }
+
+    // Lifting the joystick's finger is no release of the power button: no power charges.
+    [Fact]
+    public void TheJoystickAloneChargesNoPower()
+    {
+        Server();
+        Host.Touch(new Vector2(100, 100), TouchPhase.Began);
+        Host.Frame();
+        Host.Touch(new Vector2(100, 160), TouchPhase.Moved);
+        Host.Frame();
+        Host.Touch(new Vector2(100, 160), TouchPhase.Ended);
+        Host.Run(0.5f);
+        Assert.False(Joystick1pm.increasing);
+        Assert.Equal(0, EnergyBar.valuer);
+        Assert.Empty(Host.Errors);
+    }
+
+    // Swipe mode with the stick held: the stick pulled back far from the net gives the high shot
+    // of the joystick, and the shot goes once while the ball stays within reach.
+    [Fact]
+    public void TheClientsStickPulledBackHitsHighOnce()
+    {
+        Onar.te = true;
+        Client();
+        Host.Receive(P1.networkView, "Colpita1true");
+        Host.Receive(P0.networkView, "insball");
+        Host.Touch(new Vector2(300, 200), TouchPhase.Began);
+        Host.Frame();
+        Host.Touch(new Vector2(300, 150), TouchPhase.Moved);
+        Host.Frame();
+        Ball.transform.position = P0.transform.position + new Vector3(0.5f, 0, 0.2f);
+        Ball.rigidbody.velocity = Vector3.zero;
+        Host.Trigger(P0, Ball);
+        Host.Frame(3);
+        Assert.Equal((10, 1), (Charge0m.shotforce, Charge0m.shothigh));
+        Assert.Single(Host.Sent, m => m.Name == "Shootgeneral");
+        Assert.Empty(Host.Errors);
+    }
+
     [Fact]
     public void NetworkLevelLoadLoadsTheLevelOnEveryPeerAndTheEmptySceneOnDisconnect()
     {
@@ -453,18 +515,29 @@ public class NetworkTests : Game
         Host.Frame();
         Assert.Equal("Tennis Empty", Application.loadedLevelName);
         MasterServer.RequestHostList("First Person Tennis");
+        Host.Frame();
         Network.Connect(MasterServer.PollHostList()[0]);
         Host.Frame(2);
-        var load = Host.Sent.Single();
-        Assert.Equal(("LoadLevel", RPCMode.AllBuffered, 1), (load.Name, load.Mode, load.Group));
-        Assert.Equal(new object[] { "Tennis Connection 1", 1 }, load.Args);
+        // The client sends no load of its own: the server's buffered one loads the level, once.
+        Assert.Empty(Host.Sent);
+        Host.Receive(GameObject.Find("Loader").networkView, "LoadLevel", "Tennis Connection 1", 1);
+        Host.Frame();
         Assert.Equal("Tennis Connection 1", Application.loadedLevelName);
         Assert.False(Network.isMessageQueueRunning);
         Host.Frame(2);
         Assert.True(Network.isMessageQueueRunning);
+        Assert.Single(Host.Loaded, "Tennis Connection 1");
         Host.Leave();
         Host.Frame();
         Assert.Equal("Tennis Empty", Application.loadedLevelName);
+
+        // As the server it sends the load, buffered for the player who joins.
+        Network.InitializeServer(1, 25000, false);
+        Host.Frame();
+        var load = Host.Sent.Single();
+        Assert.Equal(("LoadLevel", RPCMode.AllBuffered, 1), (load.Name, load.Mode, load.Group));
+        Assert.Equal(new object[] { "Tennis Connection 1", 2 }, load.Args);
+        Assert.Equal("Tennis Connection 1", Application.loadedLevelName);
         Assert.Empty(Host.Errors);
     }
 
@@ -478,6 +551,7 @@ public class NetworkTests : Game
         Host.RemoteHost("First Person Tennis");
         Host.Start("Tennis Connection", () => Make<Tutorial_2B_Spawnscript>("Spawn").playerPrefab0 = mine.transform);
         MasterServer.RequestHostList("First Person Tennis");
+        Host.Frame();
         Network.Connect(MasterServer.PollHostList()[0]);
         Host.Frame();
         Assert.Equal("Tennis Multi Serve1p", Application.loadedLevelName);

@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine's legacy networking, in process: no sockets and no address is
 // dialled. This program is one peer; the other peer is played by the host (Host.cs), which sees
 // what this peer sends (Host.Sent) and delivers what the other side sends (Host.Receive*).
-// The master server is a list in this process: hosts registered here are found by RequestHostList.
+// The master server is a list in this process: hosts registered here are found by RequestHostList,
+// whose answer arrives in the next network update, as the engine's does; PollHostList gives the last one.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -227,7 +228,7 @@ namespace UnityEngine
             hosts.Add(new HostData { gameType = gameType, gameName = gameName, comment = comment, local = true });
         }
 
-        public static void RequestHostList(string gameType) => polled = hosts.Where(h => h.gameType == gameType).ToArray();
+        public static void RequestHostList(string gameType) => Network.arriving.Add(() => polled = hosts.Where(h => h.gameType == gameType).ToArray());
         public static HostData[] PollHostList() => polled;
         internal static void Reset() { hosts.Clear(); polled = new HostData[0]; }
     }
