@@ -1,8 +1,9 @@
 /*
  * Loads the match scene on every networked peer once a connection exists, and returns to the empty
- * scene on disconnect. The server's OnGUI sends one buffered LoadLevel RPC, guarded by playing.
- * LoadLevel pauses traffic, sets a new level prefix, loads the scene, resumes traffic and then
- * notifies every object.
+ * scene on disconnect. OnGUI sends one buffered LoadLevel RPC, guarded by playing, which a load
+ * already received also sets, so the server's buffered load spares the client its own. LoadLevel
+ * pauses traffic, sets a new level prefix, loads the scene, resumes traffic and then notifies
+ * every object.
  */
 using System;
 using System.Collections;
@@ -38,14 +39,16 @@ public class NetworkLevelLoad : MonoBehaviour
 			!playing)
 		{
 			playing = true;
-			// A client sends no load of its own: the server's buffered one loads the level here.
+			// Old buffered RPCs are cleared first so that peers joining later receive only this
+			// load. AllBuffered then delivers it to them.
+			Network.RemoveRPCsInGroup(0);
+			Network.RemoveRPCsInGroup(1);
+			networkView.RPC("LoadLevel", RPCMode.AllBuffered, (object)levelName, lastLevelPrefix + 1);
 		}
 		if (Network.isServer && Network.peerType != NetworkPeerType.Disconnected &&
 			!playing)
 		{
 			playing = true;
-			// Old buffered RPCs are cleared first so that peers joining later receive only this
-			// load. AllBuffered then delivers it to them.
 			Network.RemoveRPCsInGroup(0);
 			Network.RemoveRPCsInGroup(1);
 			networkView.RPC("LoadLevel", RPCMode.AllBuffered, (object)levelName, lastLevelPrefix + 1);
@@ -56,6 +59,7 @@ public class NetworkLevelLoad : MonoBehaviour
 	public virtual IEnumerator LoadLevel(string level, int levelPrefix)
 	{
 		UnityEngine.Debug.Log("Loading level " + level + " with prefix " + levelPrefix);
+		playing = true;
 		lastLevelPrefix = levelPrefix;
 		// Pausing the message queue and group 0 sends keeps messages meant for the old scene away
 		// while the level is swapped.

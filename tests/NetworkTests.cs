@@ -517,15 +517,16 @@ public class NetworkTests : Game
         MasterServer.RequestHostList("First Person Tennis");
         Host.Frame();
         Network.Connect(MasterServer.PollHostList()[0]);
-        Host.Frame(2);
-        // The client sends no load of its own: the server's buffered one loads the level, once.
-        Assert.Empty(Host.Sent);
+        Host.Frame();
+        // The server's buffered load comes with the connection: it loads the level once, and the
+        // client sends no load of its own.
         Host.Receive(GameObject.Find("Loader").networkView, "LoadLevel", "Tennis Connection 1", 1);
         Host.Frame();
         Assert.Equal("Tennis Connection 1", Application.loadedLevelName);
         Assert.False(Network.isMessageQueueRunning);
         Host.Frame(2);
         Assert.True(Network.isMessageQueueRunning);
+        Assert.Empty(Host.Sent);
         Assert.Single(Host.Loaded, "Tennis Connection 1");
         Host.Leave();
         Host.Frame();
