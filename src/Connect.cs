@@ -74,7 +74,7 @@ public void Update()
 		Clientbutton();
 	if(keyboard1 != null)
 		connectToIP = keyboard1.text;
-	if(keyboard2 != null && System.Int32.TryParse(keyboard2.text, out portconverted))
+	if(keyboard2 != null && System.Int32.TryParse(keyboard2.text, out int typedport))
 		connectPort = keyboard2.text;
 	if(serverstart==a)
 		{
