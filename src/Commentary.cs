@@ -19,21 +19,21 @@ public class Commentary : MonoBehaviour
 	public virtual void Commentogo()
 	{
 		commento = UnityEngine.Random.Range(1, 59);
-		audio1.clip = (AudioClip)Resources.Load(global::Boo.Lang.Runtime.RuntimeServices.op_Addition("comm-", (object)commento), typeof(AudioClip));
+		audio1.clip = (AudioClip)Resources.Load("comm-" + commento, typeof(AudioClip));
 		audio1.Play();
 	}
 
 	public virtual void Boo()
 	{
 		boo = UnityEngine.Random.Range(1, 8);
-		audio1.clip = (AudioClip)Resources.Load(global::Boo.Lang.Runtime.RuntimeServices.op_Addition("boo-", (object)boo), typeof(AudioClip));
+		audio1.clip = (AudioClip)Resources.Load("boo-" + boo, typeof(AudioClip));
 		audio1.Play();
 	}
 
 	public virtual void Commentoace()
 	{
 		ace = 29;
-		audio1.clip = (AudioClip)Resources.Load(global::Boo.Lang.Runtime.RuntimeServices.op_Addition("comm-", (object)ace), typeof(AudioClip));
+		audio1.clip = (AudioClip)Resources.Load("comm-" + ace, typeof(AudioClip));
 		audio1.Play();
 	}
 

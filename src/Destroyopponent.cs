@@ -7,7 +7,7 @@ public class Destroyopponent : UnityEngine.MonoBehaviour {
 		    {Player.player = UnityEngine.PlayerPrefs.GetInt("Player");
 		    }else{Player.player = 1;}
 		Male01 =  (UnityEngine.GameObject[]) UnityEngine.GameObject.FindGameObjectsWithTag("Male01");
-		for (int i = 0; i < UnityScript.Lang.Extensions.get_length(Male01); i++)
+		for (int i = 0; i < Male01.Length; i++)
 		    {
 		        if (Player.player==1)
 		            {

@@ -10,7 +10,7 @@ public class Destroyplayer : UnityEngine.MonoBehaviour {
 		    {Player.character = UnityEngine.PlayerPrefs.GetInt("Character");
 		    }else{Player.character = 1;}
 		Male00 =  (UnityEngine.GameObject[]) UnityEngine.GameObject.FindGameObjectsWithTag("Male00");
-		for (int i = 0; i < UnityScript.Lang.Extensions.get_length(Male00); i++)
+		for (int i = 0; i < Male00.Length; i++)
 		    {
 		        if (Player.player==1)
 		            {

@@ -54,7 +54,7 @@ public class Statistiche : MonoBehaviour
 	public virtual void printstats()
 	{
 		((UILabel)GameObject.FindGameObjectWithTag("acenum").GetComponent(typeof(UILabel))).text = aces.ToString();
-		((UILabel)GameObject.FindGameObjectWithTag("firstservenum").GetComponent(typeof(UILabel))).text = global::Boo.Lang.Runtime.RuntimeServices.op_Addition((primaservizio / System.Math.Max(primaservizio + secondaservizio, 1) * 100).ToString("0"), "%");
+		((UILabel)GameObject.FindGameObjectWithTag("firstservenum").GetComponent(typeof(UILabel))).text = (primaservizio / System.Math.Max(primaservizio + secondaservizio, 1) * 100).ToString("0") + "%";
 		((UILabel)GameObject.FindGameObjectWithTag("doublenum").GetComponent(typeof(UILabel))).text = doppiofallo.ToString();
 		((UILabel)GameObject.FindGameObjectWithTag("winnernum").GetComponent(typeof(UILabel))).text = winner.ToString();
 		((UILabel)GameObject.FindGameObjectWithTag("errorsnum").GetComponent(typeof(UILabel))).text = unferror.ToString();

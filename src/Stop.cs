@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -69,8 +68,8 @@ public class Stop : MonoBehaviour
 				((UILabel)GameObject.FindGameObjectWithTag("1setcpu").GetComponent(typeof(UILabel))).text = Score.game10.ToString();
 				((UILabel)GameObject.FindGameObjectWithTag("2setcpu").GetComponent(typeof(UILabel))).text = Score.game20.ToString();
 				((UILabel)GameObject.FindGameObjectWithTag("3setcpu").GetComponent(typeof(UILabel))).text = Score.game30.ToString();
-				((UILabel)GameObject.FindGameObjectWithTag("punticpu").GetComponent(typeof(UILabel))).text = RuntimeServices.op_Addition("[99ff00]", Score.punto0.ToString());
-				((UILabel)GameObject.FindGameObjectWithTag("puntiplayer").GetComponent(typeof(UILabel))).text = RuntimeServices.op_Addition("[99ff00]", Score.punto1.ToString());
+				((UILabel)GameObject.FindGameObjectWithTag("punticpu").GetComponent(typeof(UILabel))).text = "[99ff00]" + Score.punto0.ToString();
+				((UILabel)GameObject.FindGameObjectWithTag("puntiplayer").GetComponent(typeof(UILabel))).text = "[99ff00]" + Score.punto1.ToString();
 				((UILabel)GameObject.FindGameObjectWithTag("nomeplayer").GetComponent(typeof(UILabel))).text = name1;
 				((Joystick1)GameObject.FindWithTag("joystickbutton").GetComponent(typeof(Joystick1))).enabled = false;
 				((UILabel)GameObject.FindWithTag("pause").GetComponent(typeof(UILabel))).enabled = true;
@@ -114,8 +113,8 @@ public class Stop : MonoBehaviour
 				((UILabel)GameObject.FindGameObjectWithTag("1setcpu").GetComponent(typeof(UILabel))).text = Score.game10.ToString();
 				((UILabel)GameObject.FindGameObjectWithTag("2setcpu").GetComponent(typeof(UILabel))).text = Score.game20.ToString();
 				((UILabel)GameObject.FindGameObjectWithTag("3setcpu").GetComponent(typeof(UILabel))).text = Score.game30.ToString();
-				((UILabel)GameObject.FindGameObjectWithTag("punticpu").GetComponent(typeof(UILabel))).text = RuntimeServices.op_Addition("[99ff00]", Score.punto0.ToString());
-				((UILabel)GameObject.FindGameObjectWithTag("puntiplayer").GetComponent(typeof(UILabel))).text = RuntimeServices.op_Addition("[99ff00]", Score.punto1.ToString());
+				((UILabel)GameObject.FindGameObjectWithTag("punticpu").GetComponent(typeof(UILabel))).text = "[99ff00]" + Score.punto0.ToString();
+				((UILabel)GameObject.FindGameObjectWithTag("puntiplayer").GetComponent(typeof(UILabel))).text = "[99ff00]" + Score.punto1.ToString();
 				((UILabel)GameObject.FindGameObjectWithTag("nomeplayer").GetComponent(typeof(UILabel))).text = name1;
 				((Joystick1)GameObject.FindWithTag("joystickbutton").GetComponent(typeof(Joystick1))).enabled = true;
 				((UILabel)GameObject.FindWithTag("pause").GetComponent(typeof(UILabel))).enabled = false;

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class Strengthplus : UnityEngine.MonoBehaviour
@@ -16,7 +15,7 @@ public class Strengthplus : UnityEngine.MonoBehaviour
 		if (Abilitypoint.AP >= 1 && !(Abilitypoint.Strength > 99))
 		{
 			Abilitypoint.AP += -1;
-			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("abilitypoint").GetComponent(typeof(UILabel))).text = ((string) RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, Abilitypoint.AP), string.Empty));
+			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("abilitypoint").GetComponent(typeof(UILabel))).text = Abilitypoint.AP.ToString();
 			Abilitypoint.Strength += 1;
 			((UISprite) energyBar.GetComponent(typeof(UISprite))).fillAmount = (Abilitypoint.Strength + Abilitypoint.Basestrenght) / 100;
 		}

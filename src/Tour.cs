@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -50,7 +49,7 @@ public class Tour : UnityEngine.MonoBehaviour
 			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labeltournament").GetComponent(typeof(UILabel))).text = "13/13";
 			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labeltour").GetComponent(typeof(UILabel))).text = "MASTERS";
 			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labelsurface").GetComponent(typeof(UILabel))).text = "Surface: Hard";
-			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = ((string) RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, rank), string.Empty));
+			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = rank.ToString();
 			Clay.clay = false;
 			Grass.grass = false;
 			Hardb.hardb = true;
@@ -63,7 +62,7 @@ public class Tour : UnityEngine.MonoBehaviour
 			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labeltournament").GetComponent(typeof(UILabel))).text = "12/13";
 			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labeltour").GetComponent(typeof(UILabel))).text = "SHANGHAI";
 			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labelsurface").GetComponent(typeof(UILabel))).text = "Surface: Hard";
-			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = ((string) RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, rank), string.Empty));
+			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = rank.ToString();
 			Clay.clay = false;
 			Grass.grass = false;
 			Hardb.hardb = true;
@@ -75,7 +74,7 @@ public class Tour : UnityEngine.MonoBehaviour
 			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labeltournament").GetComponent(typeof(UILabel))).text = "11/13";
 			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labeltour").GetComponent(typeof(UILabel))).text = "NEW YORK";
 			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labelsurface").GetComponent(typeof(UILabel))).text = "Surface: Hard";
-			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = ((string) RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, rank), string.Empty));
+			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = rank.ToString();
 			Clay.clay = false;
 			Grass.grass = false;
 			Hardb.hardb = true;
@@ -87,7 +86,7 @@ public class Tour : UnityEngine.MonoBehaviour
 			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labeltournament").GetComponent(typeof(UILabel))).text = "10/13";
 			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labeltour").GetComponent(typeof(UILabel))).text = "CINCINNATI";
 			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labelsurface").GetComponent(typeof(UILabel))).text = "Surface: Hard";
-			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = ((string) RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, rank), string.Empty));
+			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = rank.ToString();
 			Clay.clay = false;
 			Grass.grass = false;
 			Hardb.hardb = true;
@@ -99,7 +98,7 @@ public class Tour : UnityEngine.MonoBehaviour
 			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labeltournament").GetComponent(typeof(UILabel))).text = "9/13";
 			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labeltour").GetComponent(typeof(UILabel))).text = "TORONTO";
 			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labelsurface").GetComponent(typeof(UILabel))).text = "Surface: Carpet";
-			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = ((string) RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, rank), string.Empty));
+			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = rank.ToString();
 			Clay.clay = false;
 			Grass.grass = false;
 			Hardb.hardb = false;
@@ -111,7 +110,7 @@ public class Tour : UnityEngine.MonoBehaviour
 			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labeltournament").GetComponent(typeof(UILabel))).text = "8/13";
 			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labeltour").GetComponent(typeof(UILabel))).text = "LONDON";
 			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labelsurface").GetComponent(typeof(UILabel))).text = "Surface: Grass";
-			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = ((string) RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, rank), string.Empty));
+			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = rank.ToString();
 			Clay.clay = false;
 			Grass.grass = true;
 			Hardb.hardb = false;
@@ -123,7 +122,7 @@ public class Tour : UnityEngine.MonoBehaviour
 			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labeltournament").GetComponent(typeof(UILabel))).text = "7/13";
 			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labeltour").GetComponent(typeof(UILabel))).text = "PARIS";
 			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labelsurface").GetComponent(typeof(UILabel))).text = "Surface: Clay";
-			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = ((string) RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, rank), string.Empty));
+			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = rank.ToString();
 			Clay.clay = true;
 			Grass.grass = false;
 			Hardb.hardb = false;
@@ -135,7 +134,7 @@ public class Tour : UnityEngine.MonoBehaviour
 			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labeltournament").GetComponent(typeof(UILabel))).text = "6/13";
 			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labeltour").GetComponent(typeof(UILabel))).text = "ROME";
 			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labelsurface").GetComponent(typeof(UILabel))).text = "Surface: Clay";
-			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = ((string) RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, rank), string.Empty));
+			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = rank.ToString();
 			Clay.clay = true;
 			Grass.grass = false;
 			Hardb.hardb = false;
@@ -147,7 +146,7 @@ public class Tour : UnityEngine.MonoBehaviour
 			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labeltournament").GetComponent(typeof(UILabel))).text = "5/13";
 			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labeltour").GetComponent(typeof(UILabel))).text = "MADRID";
 			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labelsurface").GetComponent(typeof(UILabel))).text = "Surface: Clay";
-			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = ((string) RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, rank), string.Empty));
+			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = rank.ToString();
 			Clay.clay = true;
 			Grass.grass = false;
 			Hardb.hardb = false;
@@ -159,7 +158,7 @@ public class Tour : UnityEngine.MonoBehaviour
 			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labeltournament").GetComponent(typeof(UILabel))).text = "4/13";
 			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labeltour").GetComponent(typeof(UILabel))).text = "MONTE-CARLO";
 			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labelsurface").GetComponent(typeof(UILabel))).text = "Surface: Clay";
-			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = ((string) RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, rank), string.Empty));
+			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = rank.ToString();
 			Clay.clay = true;
 			Grass.grass = false;
 			Hardb.hardb = false;
@@ -171,7 +170,7 @@ public class Tour : UnityEngine.MonoBehaviour
 			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labeltournament").GetComponent(typeof(UILabel))).text = "3/13";
 			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labeltour").GetComponent(typeof(UILabel))).text = "MIAMI";
 			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labelsurface").GetComponent(typeof(UILabel))).text = "Surface: Hard";
-			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = ((string) RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, rank), string.Empty));
+			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = rank.ToString();
 			Clay.clay = false;
 			Grass.grass = false;
 			Hardb.hardb = true;
@@ -183,7 +182,7 @@ public class Tour : UnityEngine.MonoBehaviour
 			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labeltournament").GetComponent(typeof(UILabel))).text = "2/13";
 			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labeltour").GetComponent(typeof(UILabel))).text = "INDIAN WELLS";
 			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labelsurface").GetComponent(typeof(UILabel))).text = "Surface: Hard";
-			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = ((string) RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, rank), string.Empty));
+			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = rank.ToString();
 			Clay.clay = false;
 			Grass.grass = false;
 			Hardb.hardb = true;
@@ -195,7 +194,7 @@ public class Tour : UnityEngine.MonoBehaviour
 			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labeltournament").GetComponent(typeof(UILabel))).text = "1/13";
 			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labeltour").GetComponent(typeof(UILabel))).text = "AUSTRALIA";
 			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labelsurface").GetComponent(typeof(UILabel))).text = "Surface: Hard";
-			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = ((string) RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, rank), string.Empty));
+			((UILabel) UnityEngine.GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = rank.ToString();
 			Clay.clay = false;
 			Grass.grass = false;
 			Hardb.hardb = true;
