@@ -50,7 +50,7 @@ public class Step1 : MonoBehaviour
 		{
 			int blue = 0;
 			Color ownColor = this.guiTexture.color;
-			ownColor.b = (float)blue;
+			ownColor.b = blue;
 			this.guiTexture.color = ownColor;
 			// Alpha drops by half of deltaTime per frame, so from 0.5 it reaches 0 in about one
 			// second.
@@ -60,7 +60,7 @@ public class Step1 : MonoBehaviour
 			GameObject.Find("Step1").guiTexture.color = stepColor;
 			if (!(GameObject.Find("Step1").guiTexture.color.a > 0f))
 			{
-				((GUITexture)GameObject.Find("Step1").guiTexture).enabled = false;
+				GameObject.Find("Step1").guiTexture.enabled = false;
 				Step2.fadingout = true;
 				Step1.fadingin = false;
 			}
@@ -72,7 +72,7 @@ public class Step1 : MonoBehaviour
 			Color ownColorOut = this.guiTexture.color;
 			ownColorOut.b = blueOut;
 			this.guiTexture.color = ownColorOut;
-			((GUITexture)GameObject.Find("Step1").guiTexture).enabled = true;
+			GameObject.Find("Step1").guiTexture.enabled = true;
 			float alphaOut = GameObject.Find("Step1").guiTexture.color.a + Time.deltaTime / 2f;
 			Color stepColorOut = GameObject.Find("Step1").guiTexture.color;
 			stepColorOut.a = alphaOut;

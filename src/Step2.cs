@@ -23,15 +23,13 @@ public class Step2 : MonoBehaviour
 		select();
 		if (!(GameObject.Find("Step2").guiTexture.color.a < 0.5f) && GameObject.Find("Step2").guiTexture.enabled == flag && Input.touchCount > 0)
 		{
-			int num = 0;
-			while (num < Input.touchCount)
+			for (int i = 0; i < Input.touchCount; i++)
 			{
-				Touch touch = Input.GetTouch(num);
+				Touch touch = Input.GetTouch(i);
 				if (touch.phase == TouchPhase.Ended && guiTexture.HitTest(touch.position))
 				{
 					fadingin = true;
 				}
-				num++;
 			}
 		}
 	}
@@ -39,19 +37,19 @@ public class Step2 : MonoBehaviour
 	public virtual void select()
 	{
 		bool flag = true;
-		float fadeinspeed = (float)1 / (float)2;
-		float waitspeed = (float)1 / (float)2;
+		float fadeinspeed = 1f / 2f;
+		float waitspeed = 1f / 2f;
 		if (fadingin == flag)
 		{
-			int num = 0;
-			Color color = guiTexture.color;
-			float num2 = color.b = (float)num;
-			Color color2 = guiTexture.color = color;
-			float num3 = GameObject.Find("Step2").guiTexture.color.a - Time.deltaTime * fadeinspeed;
-			Color color3 = GameObject.Find("Step2").guiTexture.color;
-			float num5 = color3.a = num3;
-			Color color4 = GameObject.Find("Step2").guiTexture.color = color3;
-			if (!(GameObject.Find("Step2").guiTexture.color.a > (float)0))
+			int blue = 0;
+			Color ownColor = guiTexture.color;
+			ownColor.b = blue;
+			guiTexture.color = ownColor;
+			float alpha = GameObject.Find("Step2").guiTexture.color.a - Time.deltaTime * fadeinspeed;
+			Color stepColor = GameObject.Find("Step2").guiTexture.color;
+			stepColor.a = alpha;
+			GameObject.Find("Step2").guiTexture.color = stepColor;
+			if (!(GameObject.Find("Step2").guiTexture.color.a > 0f))
 			{
 				GameObject.Find("Step2").guiTexture.enabled = false;
 				Step3.fadingout = true;
@@ -60,15 +58,15 @@ public class Step2 : MonoBehaviour
 		}
 		if (fadingout == flag)
 		{
-			float num6 = (float)1 / (float)2;
-			Color color5 = guiTexture.color;
-			float num7 = color5.b = num6;
-			Color color6 = guiTexture.color = color5;
+			float blueOut = 1f / 2f;
+			Color ownColorOut = guiTexture.color;
+			ownColorOut.b = blueOut;
+			guiTexture.color = ownColorOut;
 			GameObject.Find("Step2").guiTexture.enabled = true;
-			float num8 = GameObject.Find("Step2").guiTexture.color.a + Time.deltaTime * waitspeed;
-			Color color7 = GameObject.Find("Step2").guiTexture.color;
-			float num10 = color7.a = num8;
-			Color color8 = GameObject.Find("Step2").guiTexture.color = color7;
+			float alphaOut = GameObject.Find("Step2").guiTexture.color.a + Time.deltaTime * waitspeed;
+			Color stepColorOut = GameObject.Find("Step2").guiTexture.color;
+			stepColorOut.a = alphaOut;
+			GameObject.Find("Step2").guiTexture.color = stepColorOut;
 			if (!(GameObject.Find("Step2").guiTexture.color.a < 0.5f))
 			{
 				fadingout = false;
