@@ -18,7 +18,7 @@ public class Arrowtour : MonoBehaviour
 		select();
 		if(!(GameObject.Find("Arrowtour").guiTexture.color.a<0.5f))
 		{
-			if(((((GUIElement)GameObject.Find("Arrowtour").guiTexture)).enabled==y)&&(Input.touchCount>0))
+			if((GameObject.Find("Arrowtour").guiTexture.enabled==y)&&(Input.touchCount>0))
 			{
 				for (int i = 0; i < Input.touchCount; i++) 
 				{

@@ -31,7 +31,7 @@ public class B3 : MonoBehaviour
 			c.b= i/2;
 			guiTexture.color= c;
 		}
-		if(((((GUIElement)GameObject.Find("B3").guiTexture)).enabled==vj)&&(Input.touchCount>0))
+		if((GameObject.Find("B3").guiTexture.enabled==vj)&&(Input.touchCount>0))
 		{
 			for (int i = 0; i < Input.touchCount; i++) 
 			{

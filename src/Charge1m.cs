@@ -445,7 +445,7 @@ public class Charge1m : MonoBehaviour
                 if (!(this.ball.transform.position.z - this.myTransform.position.z > 0.3F) & !(x > 1.3F)) {
                     this.ball.rigidbody.velocity = Vector3.zero;
                     this.ball.rigidbody.useGravity = false;
-                    this.ball.rigidbody.velocity = new Vector3(( - JoystickCircle1m.outputXY.x * 4) + (1945 - this.transform.position.x),80 - this.ball.transform.position.y + Charge1m.shothigh,Mathf.Min(Charge1m.shotforce - 4 - Joystick1pm.thePower / 10,(float) (Charge1m.shotforce - 7)));
+                    this.ball.rigidbody.velocity = new Vector3(( - JoystickCircle1m.outputXY.x * 4) + (1945 - this.transform.position.x),80 - this.ball.transform.position.y + Charge1m.shothigh,Mathf.Min(Charge1m.shotforce - 4 - Joystick1pm.thePower / 10,Charge1m.shotforce - 7));
                     this.ball.rigidbody.useGravity = true;
                     this.audio.Play();
                     this.networkView.RPC("Hitsound",RPCMode.OthersBuffered);
@@ -471,11 +471,11 @@ public class Charge1m : MonoBehaviour
                         this.ball.rigidbody.velocity = Vector3.zero;
                         this.ball.rigidbody.useGravity = false;
                         if (Joystick1pm.pressed == yb) {
-                            this.ball.rigidbody.velocity = new Vector3(( - JoystickCircle1m.outputXY.x * 4) + (1945 - this.transform.position.x),80 - this.ball.transform.position.y + Charge1m.shothigh,Mathf.Min(Charge1m.shotforce - 4 - Joystick1pm.thePower / 10,(float) (Charge1m.shotforce - 7)));
+                            this.ball.rigidbody.velocity = new Vector3(( - JoystickCircle1m.outputXY.x * 4) + (1945 - this.transform.position.x),80 - this.ball.transform.position.y + Charge1m.shothigh,Mathf.Min(Charge1m.shotforce - 4 - Joystick1pm.thePower / 10,Charge1m.shotforce - 7));
                         }
 
                         if (!Joystick1pm.pressed) {
-                            this.ball.rigidbody.velocity = new Vector3(( - Joystick1pm.swipeangle.x * 4) + (1945 - this.transform.position.x),80 - this.ball.transform.position.y + Charge1m.shothigh,Mathf.Min(Charge1m.shotforce - 4 - Joystick1pm.thePower / 10,(float) (Charge1m.shotforce - 7)));
+                            this.ball.rigidbody.velocity = new Vector3(( - Joystick1pm.swipeangle.x * 4) + (1945 - this.transform.position.x),80 - this.ball.transform.position.y + Charge1m.shothigh,Mathf.Min(Charge1m.shotforce - 4 - Joystick1pm.thePower / 10,Charge1m.shotforce - 7));
                         }
 
                         this.ball.rigidbody.useGravity = true;

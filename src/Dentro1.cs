@@ -40,7 +40,7 @@ public class Dentro1 : MonoBehaviour
 	{
 		outs = GameObject.FindGameObjectsWithTag("Out");
 		ballstop = false;
-		yield return new WaitForSeconds((float)1);
+		yield return new WaitForSeconds(1);
 		GameObject.FindWithTag("Male00").animation["esultanza"].layer = 2;
 		GameObject.FindWithTag("Male01").animation["esultanza"].layer = 2;
 		GameObject.FindWithTag("Male00").animation["fermo"].layer = 2;
@@ -113,9 +113,9 @@ public class Dentro1 : MonoBehaviour
 			Fermapulsanti.fermapulsanti = true;
 			Servizio.prima = true;
 			Servizio0.prima = true;
-			yield return new WaitForSeconds((float)1);
+			yield return new WaitForSeconds(1);
 			((Score)scoreboard.GetComponent(typeof(Score))).enabled = true;
-			yield return new WaitForSeconds((float)3);
+			yield return new WaitForSeconds(3);
 			if (Score.onservice == flag && !Score.tiebreak)
 			{
 				if (Application.loadedLevelName == "Tennis Single Serve0p")

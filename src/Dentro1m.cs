@@ -23,16 +23,16 @@ public class Dentro1m : UnityEngine.MonoBehaviour {
 	// Use this for initialization
 	public virtual void  Start () 
 	{
-		outs =  (UnityEngine.GameObject[]) UnityEngine.GameObject.FindGameObjectsWithTag("Out");
-		ins =  (UnityEngine.GameObject) UnityEngine.GameObject.FindWithTag("InS");
-		in0 =  (UnityEngine.GameObject) UnityEngine.GameObject.FindWithTag("In0");
-		in1 =  (UnityEngine.GameObject) UnityEngine.GameObject.FindWithTag("In1");
+		outs =  UnityEngine.GameObject.FindGameObjectsWithTag("Out");
+		ins =  UnityEngine.GameObject.FindWithTag("InS");
+		in0 =  UnityEngine.GameObject.FindWithTag("In0");
+		in1 =  UnityEngine.GameObject.FindWithTag("In1");
 		ballstop = false;
 	}
 	
     public virtual  void  sendposition ()
 	{
-		Effetto.posball= (int) 2;
+		Effetto.posball= 2;
 	}
 	
 	public virtual  void  OnTriggerEnter (UnityEngine.Collider other)

@@ -34,15 +34,15 @@ public class DentroS : UnityEngine.MonoBehaviour {
 
 	// Use this for initialization
 	public virtual System.Collections.IEnumerator  Start (){
-		outs = (UnityEngine.GameObject[]) UnityEngine.GameObject.FindGameObjectsWithTag("Out");
+		outs = UnityEngine.GameObject.FindGameObjectsWithTag("Out");
 		ballstop=false;
 		yield return new UnityEngine.WaitForSeconds(1);
-		((UnityEngine.GameObject) UnityEngine.GameObject.FindWithTag("Male00")).animation["esultanza"].layer =2;
-		((UnityEngine.GameObject) UnityEngine.GameObject.FindWithTag("Male01")).animation["esultanza"].layer =2;
-		((UnityEngine.GameObject) UnityEngine.GameObject.FindWithTag("Male00")).animation["fermo"].layer =2;
-		((UnityEngine.GameObject) UnityEngine.GameObject.FindWithTag("Male01")).animation["fermo"].layer =2;
-		((UnityEngine.GameObject) UnityEngine.GameObject.FindWithTag("Male00")).animation["esultanza"].speed = 1.2f;
-		((UnityEngine.GameObject) UnityEngine.GameObject.FindWithTag("Male01")).animation["esultanza"].speed = 1.2f;
+		UnityEngine.GameObject.FindWithTag("Male00").animation["esultanza"].layer =2;
+		UnityEngine.GameObject.FindWithTag("Male01").animation["esultanza"].layer =2;
+		UnityEngine.GameObject.FindWithTag("Male00").animation["fermo"].layer =2;
+		UnityEngine.GameObject.FindWithTag("Male01").animation["fermo"].layer =2;
+		UnityEngine.GameObject.FindWithTag("Male00").animation["esultanza"].speed = 1.2f;
+		UnityEngine.GameObject.FindWithTag("Male01").animation["esultanza"].speed = 1.2f;
 	}
 	
 	public virtual void  OnTriggerEnter (UnityEngine.Collider other){
@@ -54,8 +54,8 @@ public class DentroS : UnityEngine.MonoBehaviour {
 		Charge1.colliderok =true;
 		Servizio.prima = false;
 		Servizio0.prima = false;
-		Look.target = (UnityEngine.GameObject)UnityEngine.GameObject.FindWithTag("Ball");
-		((UnityEngine.Behaviour) (DentroS)GetComponent(typeof(DentroS))).enabled = false; 
+		Look.target = UnityEngine.GameObject.FindWithTag("Ball");
+		((DentroS)GetComponent(typeof(DentroS))).enabled = false; 
        }
 	}
 	
@@ -76,7 +76,7 @@ public class DentroS : UnityEngine.MonoBehaviour {
 	public virtual void  stop (){
 		((UnityEngine.Behaviour) player1.GetComponent(typeof(FirstPersonControl))).enabled = false; 
 		Cameramotion.stopfilm = true;
-		Look.target = (UnityEngine.GameObject)UnityEngine.GameObject.FindWithTag("Player0");
+		Look.target = UnityEngine.GameObject.FindWithTag("Player0");
 		((UnityEngine.Behaviour) player1.GetComponent(typeof(Charge1))).enabled = false; 
 		((UnityEngine.Collider) player1.GetComponent(typeof(UnityEngine.CharacterController))).enabled = false; 
 		UnityEngine.GameObject.FindWithTag("Male00").animation.Stop();

@@ -22,10 +22,10 @@ public class DentroSm : UnityEngine.MonoBehaviour {
 
 	// Use this for initialization
 	public virtual void  Start (){
-		outs = (UnityEngine.GameObject[]) UnityEngine.GameObject.FindGameObjectsWithTag("Out");
-		ins = (UnityEngine.GameObject) UnityEngine.GameObject.FindWithTag("InS");
-		in0 = (UnityEngine.GameObject) UnityEngine.GameObject.FindWithTag("In0");
-		in1 = (UnityEngine.GameObject) UnityEngine.GameObject.FindWithTag("In1");
+		outs = UnityEngine.GameObject.FindGameObjectsWithTag("Out");
+		ins = UnityEngine.GameObject.FindWithTag("InS");
+		in0 = UnityEngine.GameObject.FindWithTag("In0");
+		in1 = UnityEngine.GameObject.FindWithTag("In1");
 
 		ballstop=false;
 	}
@@ -43,21 +43,21 @@ public class DentroSm : UnityEngine.MonoBehaviour {
 		         {
 		audio2.pitch = UnityEngine.Time.timeScale;
 		audio2.Play();
-		    	((Interactm) ((UnityEngine.GameObject) UnityEngine.GameObject.FindWithTag("Player0m(Clone)")).GetComponent(typeof(Interactm))).ins();
+		    	((Interactm) UnityEngine.GameObject.FindWithTag("Player0m(Clone)").GetComponent(typeof(Interactm))).ins();
 		rimbalzo = rimbalzo+1;
 		entrata = true;
 		if ((UnityEngine.Network.isServer))
 		   {
-		   ((UnityEngine.GameObject) UnityEngine.GameObject.FindWithTag("Player1m(Clone)")).collider.enabled=true;
+		   UnityEngine.GameObject.FindWithTag("Player1m(Clone)").collider.enabled=true;
 		   sendposition();
 		   }
 		if ((UnityEngine.Network.isClient))
 		    {
-		    ((UnityEngine.GameObject) UnityEngine.GameObject.FindWithTag("Player0m(Clone)")).collider.enabled=true;
+		    UnityEngine.GameObject.FindWithTag("Player0m(Clone)").collider.enabled=true;
 		    }
 		Servizio1m.prima = false;
 		Servizio0m.prima = false;
-		((UnityEngine.Behaviour) ((DentroSm)GetComponent(typeof(DentroSm)))).enabled = false; 
+		((DentroSm)GetComponent(typeof(DentroSm))).enabled = false; 
 		    }
 	}
 	
@@ -68,14 +68,14 @@ public class DentroSm : UnityEngine.MonoBehaviour {
 		if ((UnityEngine.Network.isClient))
         	   {
 	        UnityEngine.GameObject.FindWithTag("Player0m(Clone)").GetComponent<UnityEngine.CharacterController>().enabled=false;
-		   ((UnityEngine.Behaviour) ((UnityEngine.GameObject) UnityEngine.GameObject.FindWithTag("Player0m(Clone)")).GetComponent(typeof(Charge0m))).enabled = false; 
+		   ((UnityEngine.Behaviour) UnityEngine.GameObject.FindWithTag("Player0m(Clone)").GetComponent(typeof(Charge0m))).enabled = false; 
 		    UnityEngine.GameObject.FindWithTag("Player0m(Clone)").GetComponent<UnityEngine.Collider>().enabled=false;
 		   Charge0m.tiro=false;
 		   }
 		if ((UnityEngine.Network.isServer))
 		   {
 		   UnityEngine.GameObject.FindWithTag("Player1m(Clone)").GetComponent<UnityEngine.CharacterController>().enabled=false;
-		   ((UnityEngine.Behaviour) ((UnityEngine.GameObject) UnityEngine.GameObject.FindWithTag("Player1m(Clone)")).GetComponent(typeof(Charge1m))).enabled = false; 
+		   ((UnityEngine.Behaviour) UnityEngine.GameObject.FindWithTag("Player1m(Clone)").GetComponent(typeof(Charge1m))).enabled = false; 
 		   UnityEngine.GameObject.FindWithTag("Player1m(Clone)").GetComponent<UnityEngine.Collider>().enabled=false;
 		   Charge1m.tiro=false;
 		   }

@@ -6,7 +6,7 @@ public class Destroyopponent : UnityEngine.MonoBehaviour {
 		if (UnityEngine.PlayerPrefs.HasKey("Player")) 
 		    {Player.player = UnityEngine.PlayerPrefs.GetInt("Player");
 		    }else{Player.player = 1;}
-		Male01 =  (UnityEngine.GameObject[]) UnityEngine.GameObject.FindGameObjectsWithTag("Male01");
+		Male01 =  UnityEngine.GameObject.FindGameObjectsWithTag("Male01");
 		for (int i = 0; i < Male01.Length; i++)
 		    {
 		        if (Player.player==1)

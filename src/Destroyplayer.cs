@@ -9,7 +9,7 @@ public class Destroyplayer : UnityEngine.MonoBehaviour {
 		if (UnityEngine.PlayerPrefs.HasKey("Character")) 
 		    {Player.character = UnityEngine.PlayerPrefs.GetInt("Character");
 		    }else{Player.character = 1;}
-		Male00 =  (UnityEngine.GameObject[]) UnityEngine.GameObject.FindGameObjectsWithTag("Male00");
+		Male00 =  UnityEngine.GameObject.FindGameObjectsWithTag("Male00");
 		for (int i = 0; i < Male00.Length; i++)
 		    {
 		        if (Player.player==1)

@@ -6,7 +6,7 @@ public class Disable1 : UnityEngine.MonoBehaviour {
 	}
 	public virtual void Awake (){
 	   if (UnityEngine.Network.isClient)
-		  ((UnityEngine.Component) this).gameObject.SetActive(false);
+		  gameObject.SetActive(false);
 	}
 	public virtual void Main () {}
 }

@@ -4,14 +4,14 @@ public class Disablegui : UnityEngine.MonoBehaviour {
 
 	// Use this for initialization
 	public virtual void  Start (){
-		gui = (UnityEngine.GUITexture) ((UnityEngine.Component) this).GetComponent(typeof(UnityEngine.GUITexture));
+		gui = (UnityEngine.GUITexture) GetComponent(typeof(UnityEngine.GUITexture));
 	}
 	public virtual void  Update (){
 	bool num = true;
 	    if (Onar.te == num)
-	       ((UnityEngine.Behaviour) gui).enabled = false;
+	       gui.enabled = false;
 	    if (Onar.te == false)
-	       ((UnityEngine.Behaviour) gui).enabled = true;
+	       gui.enabled = true;
 	}
 	public virtual void Main () {}
 }

@@ -33,7 +33,7 @@ public class FirstPersonControl : MonoBehaviour {
 
 	    if(male00 == null) male00 = GameObject.FindWithTag("Male00");
 	
-		Vector3 movement = (( Vector3 ) thisTransform.TransformDirection (new Vector3 ( JoystickCircle.outputXY.x, 0 ,  JoystickCircle.outputXY.y)));
+		Vector3 movement = thisTransform.TransformDirection (new Vector3 ( JoystickCircle.outputXY.x, 0 ,  JoystickCircle.outputXY.y));
 		movement.y = 0;			
 		movement.Normalize ();
 		
@@ -53,13 +53,13 @@ public class FirstPersonControl : MonoBehaviour {
 		if(character.enabled == doMove)
 			character.Move (movement);
 		
-		Vector3 flatVelocity = ((Vector3) character.velocity);
+		Vector3 flatVelocity = character.velocity;
 		flatVelocity.y = 0;
 		
 		if(flatVelocity.magnitude > 0.1f && !((Look1) male00.GetComponent(typeof(Look1))).enabled)
 		{
 				flatVelocity.z = -Mathf.Abs(flatVelocity.z);
-			male00.transform.forward = male00.transform.forward + ((Vector3) flatVelocity.normalized)*Time.deltaTime*8;
+			male00.transform.forward = male00.transform.forward + flatVelocity.normalized*Time.deltaTime*8;
 		}			
 		}
 	}

@@ -35,7 +35,7 @@ public class FirstPersonControl1 : MonoBehaviour {
 			if( moveTouchPad != null){
 					
 
-				Vector3 movement = (( Vector3 ) thisTransform.TransformDirection (new Vector3 ( JoystickCircle1m.outputXY.x, 0 ,  JoystickCircle1m.outputXY.y)));			
+				Vector3 movement = thisTransform.TransformDirection (new Vector3 ( JoystickCircle1m.outputXY.x, 0 ,  JoystickCircle1m.outputXY.y));			
 				movement.y = 0;
 				movement.Normalize ();
 				

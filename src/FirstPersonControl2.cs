@@ -40,7 +40,7 @@ public class FirstPersonControl2 : MonoBehaviour {
 			
 
 		
-			Vector3 movement = (( Vector3 ) thisTransform.TransformDirection (new Vector3 ( JoystickCircle0m.outputXY.x, 0 ,  JoystickCircle0m.outputXY.y)));
+			Vector3 movement = thisTransform.TransformDirection (new Vector3 ( JoystickCircle0m.outputXY.x, 0 ,  JoystickCircle0m.outputXY.y));
 			movement.y = 0;
 			movement.Normalize ();
 			

@@ -72,13 +72,13 @@ public class Joystick1pm : MonoBehaviour
 		bool flag = true;
 		if (increasing)
 		{
-			if (Charge1m.tiro == flag && !((GameObject.FindWithTag("Player1m(Clone)").GetComponent(typeof(Servizio1m)) as Servizio1m) as Behaviour).enabled)
+			if (Charge1m.tiro == flag && !(GameObject.FindWithTag("Player1m(Clone)").GetComponent(typeof(Servizio1m)) as Servizio1m).enabled)
 			{
 				thePower += Time.deltaTime * 100;
 				thePower = Mathf.Clamp(thePower, 0, 100);
 				EnergyBar.valuer = (int)thePower;
 			}
-			if (!Charge1m.tiro && ((GameObject.FindWithTag("Player1m(Clone)").GetComponent(typeof(Servizio1m)) as Servizio1m) as Behaviour).enabled == flag)
+			if (!Charge1m.tiro && (GameObject.FindWithTag("Player1m(Clone)").GetComponent(typeof(Servizio1m)) as Servizio1m).enabled == flag)
 			{
 				thePower += Time.deltaTime * 100;
 				thePower = Mathf.Clamp(thePower, 0, 100);

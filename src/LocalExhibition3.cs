@@ -10,7 +10,7 @@ public class LocalExhibition3 : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		if (((Enum)Application.systemLanguage).ToString() == "Italian")
+		if (Application.systemLanguage.ToString() == "Italian")
 		{
 			((UILabel)GetComponent(typeof(UILabel))).text = "Cemento";
 		}

@@ -10,7 +10,7 @@ public class LocalOptions1 : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		if (((Enum)Application.systemLanguage).ToString() == "Italian")
+		if (Application.systemLanguage.ToString() == "Italian")
 		{
 			((UILabel)GetComponent(typeof(UILabel))).text = "Opzioni";
 		}

@@ -10,7 +10,7 @@ public class LocalPlayer1 : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		if (((Enum)Application.systemLanguage).ToString() == "Italian")
+		if (Application.systemLanguage.ToString() == "Italian")
 		{
 			((UILabel)GetComponent(typeof(UILabel))).text = "Inizia il Tour";
 		}

@@ -10,7 +10,7 @@ public class LocalTraining6 : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		if (((Enum)Application.systemLanguage).ToString() == "Italian")
+		if (Application.systemLanguage.ToString() == "Italian")
 		{
 			((UILabel)GetComponent(typeof(UILabel))).text = "1. Joypad: Leva sinistra per correre.\nBottone Power per caricare il tiro.\n\n2. Gesto: Muovi il dito sullo schermo\nper correre e rilascia\nper caricare il tiro.";
 		}

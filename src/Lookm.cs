@@ -11,11 +11,11 @@ public class Lookm : MonoBehaviour
 
 	public virtual void LateUpdate()
 	{
-		if ((UnityEngine.Object)ball == (UnityEngine.Object)null)
+		if (ball == null)
 		{
 			ball = GameObject.Find("Ball(Clone)");
 		}
-		if ((UnityEngine.Object)ball != (UnityEngine.Object)null)
+		if (ball != null)
 		{
 			Vector3 vector = ball.transform.position - transform.position;
 			vector.y = 0;

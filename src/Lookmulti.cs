@@ -21,11 +21,11 @@ public class Lookmulti : MonoBehaviour
 		Quaternion quaternion = transform.rotation;
 		if (smooth)
 		{
-			if ((UnityEngine.Object)ball == (UnityEngine.Object)null)
+			if (ball == null)
 			{
 				ball = GameObject.Find("Ball(Clone)");
 			}
-			if ((UnityEngine.Object)ball != (UnityEngine.Object)null)
+			if (ball != null)
 			{
 				quaternion = Quaternion.LookRotation(ball.transform.position - transform.position);
 			}

@@ -43,7 +43,7 @@ public class NetworkLevelLoad : MonoBehaviour
 			// load. AllBuffered then delivers it to them.
 			Network.RemoveRPCsInGroup(0);
 			Network.RemoveRPCsInGroup(1);
-			networkView.RPC("LoadLevel", RPCMode.AllBuffered, (object)levelName, lastLevelPrefix + 1);
+			networkView.RPC("LoadLevel", RPCMode.AllBuffered, levelName, lastLevelPrefix + 1);
 		}
 		if (Network.isServer && Network.peerType != NetworkPeerType.Disconnected &&
 			!playing)
@@ -51,7 +51,7 @@ public class NetworkLevelLoad : MonoBehaviour
 			playing = true;
 			Network.RemoveRPCsInGroup(0);
 			Network.RemoveRPCsInGroup(1);
-			networkView.RPC("LoadLevel", RPCMode.AllBuffered, (object)levelName, lastLevelPrefix + 1);
+			networkView.RPC("LoadLevel", RPCMode.AllBuffered, levelName, lastLevelPrefix + 1);
 		}
 	}
 

@@ -20,7 +20,7 @@ public class Playtour : MonoBehaviour
 
         if (GameObject.Find("Tour").guiTexture.color.a >= .5f)
         {
-            if (((GUITexture)GameObject.Find("Tour").guiTexture).enabled == y)
+            if (GameObject.Find("Tour").guiTexture.enabled == y)
             {
                 if (Input.touchCount > 0)
                 {
@@ -72,10 +72,10 @@ public class Playtour : MonoBehaviour
 
             if (GameObject.Find("Tour").guiTexture.color.a <= 0)
             {
-                ((GUITexture)GameObject.Find("Tour").guiTexture).enabled = false;
-                ((GUITexture)GameObject.Find("Exhibition").guiTexture).enabled = false;
-                ((GUITexture)GameObject.Find("Game").guiTexture).enabled = false;
-                ((GUITexture)GameObject.Find("Arrow1pl").guiTexture).enabled = false;
+                GameObject.Find("Tour").guiTexture.enabled = false;
+                GameObject.Find("Exhibition").guiTexture.enabled = false;
+                GameObject.Find("Game").guiTexture.enabled = false;
+                GameObject.Find("Arrow1pl").guiTexture.enabled = false;
                 fadingin = false;
             }
         }
@@ -89,9 +89,9 @@ public class Playtour : MonoBehaviour
 
 
 
-            ((GUITexture)GameObject.Find("Tour").guiTexture).enabled = true;
-            ((GUITexture)GameObject.Find("Exhibition").guiTexture).enabled = true;
-            ((GUITexture)GameObject.Find("Game").guiTexture).enabled = true;
+            GameObject.Find("Tour").guiTexture.enabled = true;
+            GameObject.Find("Exhibition").guiTexture.enabled = true;
+            GameObject.Find("Game").guiTexture.enabled = true;
 
             float tour1 = GameObject.Find("Tour").guiTexture.color.a + Time.deltaTime / 2;
             Color temp7 = GameObject.Find("Tour").guiTexture.color;

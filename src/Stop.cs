@@ -31,14 +31,14 @@ public class Stop : MonoBehaviour
 		bool stopfilm = Cameramotion.stopfilm;
 		if (Input.GetMouseButtonUp(0) && guiTexture.HitTest(Input.mousePosition) && stopfilm == true)
 		{
-			if (Time.timeScale == (float)1)
+			if (Time.timeScale == 1f)
 			{
-				musicapausa.audio.volume = (float)1;
+				musicapausa.audio.volume = 1f;
 				musicapausa.Play();
 				NGUITools.SetActive(bar, false);
 				velocitapalla = GameObject.FindWithTag("Ball").rigidbody.velocity;
 				GameObject.FindWithTag("Ball").rigidbody.velocity = Vector3.zero;
-				Time.timeScale = (float)0;
+				Time.timeScale = 0f;
 				((UISprite)GameObject.FindGameObjectWithTag("sprite1").GetComponent(typeof(UISprite))).enabled = true;
 				((UISprite)GameObject.FindGameObjectWithTag("sprite2").GetComponent(typeof(UISprite))).enabled = true;
 				((UISprite)GameObject.FindGameObjectWithTag("sprite3").GetComponent(typeof(UISprite))).enabled = true;
@@ -82,7 +82,7 @@ public class Stop : MonoBehaviour
 			}
 			else if (Time.timeScale != 3f / 5f)
 			{
-				Time.timeScale = (float)1;
+				Time.timeScale = 1f;
 				NGUITools.SetActive(bar, true);
 				((UISprite)GameObject.FindGameObjectWithTag("sprite1").GetComponent(typeof(UISprite))).enabled = false;
 				((UISprite)GameObject.FindGameObjectWithTag("sprite2").GetComponent(typeof(UISprite))).enabled = false;
@@ -134,7 +134,7 @@ public class Stop : MonoBehaviour
 	{
 		while (musicapausa.volume > 0.1f)
 		{
-			float volume = musicapausa.audio.volume = Mathf.Lerp(musicapausa.volume, (float)0, 1.5f * Time.deltaTime);
+			float volume = musicapausa.audio.volume = Mathf.Lerp(musicapausa.volume, 0f, 1.5f * Time.deltaTime);
 			yield return null;
 			if (!(musicapausa.audio.volume > 0.1f))
 			{

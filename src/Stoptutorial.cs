@@ -20,11 +20,11 @@ public class Stoptutorial : MonoBehaviour
 	{
 		if (Input.GetMouseButtonUp(0) && guiTexture.HitTest(Input.mousePosition))
 		{
-			if (Time.timeScale == (float)1)
+			if (Time.timeScale == 1f)
 			{
 				velocitapalla = GameObject.FindWithTag("Ball").rigidbody.velocity;
 				GameObject.FindWithTag("Ball").rigidbody.velocity = Vector3.zero;
-				Time.timeScale = (float)0;
+				Time.timeScale = 0f;
 				((Joystick1)GameObject.FindWithTag("joystickbutton").GetComponent(typeof(Joystick1))).enabled = false;
 				((UILabel)GameObject.FindWithTag("pause").GetComponent(typeof(UILabel))).enabled = true;
 				((UISprite)GameObject.FindWithTag("play").GetComponent(typeof(UISprite))).enabled = true;
@@ -36,7 +36,7 @@ public class Stoptutorial : MonoBehaviour
 			}
 			else
 			{
-				Time.timeScale = (float)1;
+				Time.timeScale = 1f;
 				((Joystick1)GameObject.FindWithTag("joystickbutton").GetComponent(typeof(Joystick1))).enabled = true;
 				((UILabel)GameObject.FindWithTag("pause").GetComponent(typeof(UILabel))).enabled = false;
 				((UISprite)GameObject.FindWithTag("play").GetComponent(typeof(UISprite))).enabled = false;

@@ -8,19 +8,19 @@ public class Strengthless : MonoBehaviour
 
 	public virtual void Start()
 	{
-		((UISprite)energyBar.GetComponent(typeof(UISprite))).fillAmount = ((float)Abilitypoint.Strength + (float)Abilitypoint.Basestrenght) / 100f;
+		((UISprite)energyBar.GetComponent(typeof(UISprite))).fillAmount = (Abilitypoint.Strength + Abilitypoint.Basestrenght) / 100f;
 	}
 
 	public virtual void OnClick()
 	{
 		int num2 = 0;
 		float fillAmount = 100f;
-		if ((float)Abilitypoint.APmax != (float)Abilitypoint.AP && num2 != Abilitypoint.Strength)
+		if (Abilitypoint.APmax != Abilitypoint.AP && num2 != Abilitypoint.Strength)
 		{
 			Abilitypoint.AP++;
 			((UILabel)GameObject.FindGameObjectWithTag("abilitypoint").GetComponent(typeof(UILabel))).text = Abilitypoint.AP.ToString();
 			Abilitypoint.Strength -= 1;
-			((UISprite)energyBar.GetComponent(typeof(UISprite))).fillAmount = ((float)Abilitypoint.Strength + (float)Abilitypoint.Basestrenght) / fillAmount;
+			((UISprite)energyBar.GetComponent(typeof(UISprite))).fillAmount = (Abilitypoint.Strength + Abilitypoint.Basestrenght) / fillAmount;
 		}
 	}
 }
