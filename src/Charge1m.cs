@@ -156,9 +156,9 @@ public class Charge1m : MonoBehaviour
 
     public virtual void Update() {
         bool yb = true;
-        Vector2 a;
-        float b = default;
-        float x = default;
+        Vector2 outputabs;
+        float netdistance = default;
+        float distance2 = default;
         if (Network.isServer) {
             if (Network.isServer) {
                 if (this.bar == null) {
@@ -182,13 +182,13 @@ public class Charge1m : MonoBehaviour
                 }
             }
 
-            a = new Vector2(Mathf.Abs(JoystickCircle1m.outputXY.x),Mathf.Abs(JoystickCircle1m.outputXY.y));
-            b = Vector3.Distance(this.myTransform.position,this.netcollide.transform.position);
+            outputabs = new Vector2(Mathf.Abs(JoystickCircle1m.outputXY.x),Mathf.Abs(JoystickCircle1m.outputXY.y));
+            netdistance = Vector3.Distance(this.myTransform.position,this.netcollide.transform.position);
             if (this.ball != null) {
-                x = Vector3.Distance(this.myTransform.position,this.ball.transform.position);
+                distance2 = Vector3.Distance(this.myTransform.position,this.ball.transform.position);
             }
 
-            if (!(a.x < 0.1F) && this.character.enabled == yb) {
+            if (!(outputabs.x < 0.1F) && this.character.enabled == yb) {
                 if (!(this.moveTouchPad.outputAngleRad > 0.85F) && !(this.moveTouchPad.outputAngleRad < -0.85F)) {
                     Charge1m.anim1 = 1;
                     this.male01.animation.CrossFade("run");
@@ -216,7 +216,7 @@ public class Charge1m : MonoBehaviour
             }
             else {
                 if (!Onar.te) {
-                    if (a.x == 0 && !Charge1m.stopanimation) {
+                    if (outputabs.x == 0 && !Charge1m.stopanimation) {
                         Charge1m.anim1 = 0;
                         this.male01.animation.CrossFade("idle");
                     }
@@ -233,8 +233,8 @@ public class Charge1m : MonoBehaviour
                 }
             }
 
-            if (!(b <= 7.5F)) {
-                if (((!(this.myTransform.position.x < this.ball.transform.position.x) && !Charge1m.stopanimation) && Charge1m.tiro == yb) && !(x > 4)) {
+            if (!(netdistance <= 7.5F)) {
+                if (((!(this.myTransform.position.x < this.ball.transform.position.x) && !Charge1m.stopanimation) && Charge1m.tiro == yb) && !(distance2 > 4)) {
                     this.forehand = true;
                     if (JoystickCircle1m.outputXY.y < 0 || !(Joystick1pm.swipeangle.y >= 0)) {
                         Charge1m.anim1 = 11;
@@ -249,8 +249,8 @@ public class Charge1m : MonoBehaviour
                 }
             }
 
-            if (!(b <= 7.5F)) {
-                if (((!(this.myTransform.position.x > this.ball.transform.position.x) && !Charge1m.stopanimation) && Charge1m.tiro == yb) && !(x > 4)) {
+            if (!(netdistance <= 7.5F)) {
+                if (((!(this.myTransform.position.x > this.ball.transform.position.x) && !Charge1m.stopanimation) && Charge1m.tiro == yb) && !(distance2 > 4)) {
                     this.backhand = true;
                     if (JoystickCircle1m.outputXY.y < 0 || !(Joystick1pm.swipeangle.y >= 0)) {
                         Charge1m.anim1 = 12;
@@ -265,7 +265,7 @@ public class Charge1m : MonoBehaviour
                 }
             }
 
-            if (!(b <= 7.5F) && this.forehand == yb && !(x > 2)) {
+            if (!(netdistance <= 7.5F) && this.forehand == yb && !(distance2 > 2)) {
                 if (JoystickCircle1m.outputXY.y < 0 || !(Joystick1pm.swipeangle.y >= 0)) {
                     Charge1m.anim1 = 13;
                     this.male01.animation.Play("volleyfor2");
@@ -278,7 +278,7 @@ public class Charge1m : MonoBehaviour
                 this.forehand = false;
             }
 
-            if (!(b <= 7.5F) && this.backhand == yb && !(x > 2)) {
+            if (!(netdistance <= 7.5F) && this.backhand == yb && !(distance2 > 2)) {
                 if (JoystickCircle1m.outputXY.y < 0 || !(Joystick1pm.swipeangle.y >= 0)) {
                     Charge1m.anim1 = 14;
                     this.male01.animation.Play("volleyback2");
@@ -291,8 +291,8 @@ public class Charge1m : MonoBehaviour
                 this.backhand = false;
             }
 
-            if (!(b > 7.5F)) {
-                if (((!(this.myTransform.position.x < this.ball.transform.position.x) && !Charge1m.stopanimation) && Charge1m.tiro == yb) && !(x > 4)) {
+            if (!(netdistance > 7.5F)) {
+                if (((!(this.myTransform.position.x < this.ball.transform.position.x) && !Charge1m.stopanimation) && Charge1m.tiro == yb) && !(distance2 > 4)) {
                     this.forehand = true;
                     Charge1m.anim1 = 11;
                     this.male01.animation.Play("volleyfor1");
@@ -300,8 +300,8 @@ public class Charge1m : MonoBehaviour
                 }
             }
 
-            if (!(b > 7.5F)) {
-                if (((!(this.myTransform.position.x > this.ball.transform.position.x) && !Charge1m.stopanimation) && Charge1m.tiro == yb) && !(x > 4)) {
+            if (!(netdistance > 7.5F)) {
+                if (((!(this.myTransform.position.x > this.ball.transform.position.x) && !Charge1m.stopanimation) && Charge1m.tiro == yb) && !(distance2 > 4)) {
                     this.backhand = true;
                     Charge1m.anim1 = 12;
                     this.male01.animation.Play("volleyback1");
@@ -309,57 +309,41 @@ public class Charge1m : MonoBehaviour
                 }
             }
 
-            if (!(b > 7.5F) && this.forehand == yb && !(x > 2)) {
+            if (!(netdistance > 7.5F) && this.forehand == yb && !(distance2 > 2)) {
                 Charge1m.anim1 = 13;
                 this.male01.animation.Play("volleyfor2");
                 this.forehand = false;
             }
 
-            if (!(b > 7.5F) && this.backhand == yb && !(x > 2)) {
+            if (!(netdistance > 7.5F) && this.backhand == yb && !(distance2 > 2)) {
                 Charge1m.anim1 = 14;
                 this.male01.animation.Play("volleyback2");
                 this.backhand = false;
             }
         }
 
-        float y;
-        Vector3 z;
-        float @as;
-        Vector3 by;
-        float @do;
-        Vector3 id;
-        float @if;
-        Vector3 @in;
         if (this.forehand == yb) {
             this.character.enabled = false;
-            y = Mathf.Lerp(this.myTransform.position.x,this.ball.transform.position.x + 0.6F,Time.deltaTime * 3);
-            z = this.myTransform.position;
-            float vk;
-            z.x = vk = y;
-            Vector3 vl;
-            this.myTransform.position = vl = z;
-            @as = Mathf.Lerp(this.myTransform.position.z,this.ball.transform.position.z,Time.deltaTime * 0.5F);
-            by = this.myTransform.position;
-            float vo;
-            by.z = vo = @as;
-            Vector3 vp;
-            this.myTransform.position = vp = by;
+            float x = Mathf.Lerp(this.myTransform.position.x,this.ball.transform.position.x + 0.6F,Time.deltaTime * 3);
+            Vector3 position = this.myTransform.position;
+            position.x = x;
+            this.myTransform.position = position;
+            float z = Mathf.Lerp(this.myTransform.position.z,this.ball.transform.position.z,Time.deltaTime * 0.5F);
+            position = this.myTransform.position;
+            position.z = z;
+            this.myTransform.position = position;
         }
 
         if (this.backhand == yb) {
             this.character.enabled = false;
-            @do = Mathf.Lerp(this.myTransform.position.x,this.ball.transform.position.x - 0.6F,Time.deltaTime * 3);
-            id = this.myTransform.position;
-            float vs;
-            id.x = vs = @do;
-            Vector3 vt;
-            this.myTransform.position = vt = id;
-            @if = Mathf.Lerp(this.myTransform.position.z,this.ball.transform.position.z,Time.deltaTime * 0.5F);
-            @in = this.myTransform.position;
-            float vw;
-            @in.z = vw = @if;
-            Vector3 vx;
-            this.myTransform.position = vx = @in;
+            float x = Mathf.Lerp(this.myTransform.position.x,this.ball.transform.position.x - 0.6F,Time.deltaTime * 3);
+            Vector3 position = this.myTransform.position;
+            position.x = x;
+            this.myTransform.position = position;
+            float z = Mathf.Lerp(this.myTransform.position.z,this.ball.transform.position.z,Time.deltaTime * 0.5F);
+            position = this.myTransform.position;
+            position.z = z;
+            this.myTransform.position = position;
         }
 
         if (Joystick1pm.pressed == yb) {
@@ -374,44 +358,44 @@ public class Charge1m : MonoBehaviour
         }
 
         if (this.inTrigger == yb && !Onar.te) {
-            if (!(b <= 7.5F) && !(JoystickCircle1m.outputXY.y < 0)) {
+            if (!(netdistance <= 7.5F) && !(JoystickCircle1m.outputXY.y < 0)) {
                 Charge1m.shotforce = -17;
                 Charge1m.shothigh = 0;
             }
 
-            if (!(b > 7.5F) && !(JoystickCircle1m.outputXY.y < 0)) {
+            if (!(netdistance > 7.5F) && !(JoystickCircle1m.outputXY.y < 0)) {
                 Charge1m.shotforce = -8;
                 Charge1m.shothigh = 0;
             }
 
-            if (!(b <= 7.5F) && !(JoystickCircle1m.outputXY.y >= 0)) {
+            if (!(netdistance <= 7.5F) && !(JoystickCircle1m.outputXY.y >= 0)) {
                 Charge1m.shotforce = -10;
                 Charge1m.shothigh = 1;
             }
 
-            if (!(b > 7.5F) && !(JoystickCircle1m.outputXY.y >= 0)) {
+            if (!(netdistance > 7.5F) && !(JoystickCircle1m.outputXY.y >= 0)) {
                 Charge1m.shotforce = -5;
                 Charge1m.shothigh = 0;
             }
         }
 
         if (this.inTrigger == yb && Onar.te == yb && !Joystick1pm.pressed) {
-            if (!(b <= 7.5F) && !(Joystick1pm.swipeangle.y < 0)) {
+            if (!(netdistance <= 7.5F) && !(Joystick1pm.swipeangle.y < 0)) {
                 Charge1m.shotforce = -17;
                 Charge1m.shothigh = 0;
             }
 
-            if (!(b > 7.5F) && !(Joystick1pm.swipeangle.y < 0)) {
+            if (!(netdistance > 7.5F) && !(Joystick1pm.swipeangle.y < 0)) {
                 Charge1m.shotforce = -8;
                 Charge1m.shothigh = 0;
             }
 
-            if (!(b <= 7.5F) && !(Joystick1pm.swipeangle.y >= 0)) {
+            if (!(netdistance <= 7.5F) && !(Joystick1pm.swipeangle.y >= 0)) {
                 Charge1m.shotforce = -10;
                 Charge1m.shothigh = 1;
             }
 
-            if (!(b > 7.5F) && !(Joystick1pm.swipeangle.y >= 0)) {
+            if (!(netdistance > 7.5F) && !(Joystick1pm.swipeangle.y >= 0)) {
                 Effetto.effetto = 0.9F;
                 Charge1m.shotforce = -5;
                 Charge1m.shothigh = 0;
@@ -419,22 +403,22 @@ public class Charge1m : MonoBehaviour
         }
 
         if (this.inTrigger == yb && Onar.te == yb && Joystick1pm.pressed == yb) {
-            if (!(b <= 7.5F) && !(JoystickCircle1m.outputXY.y < 0)) {
+            if (!(netdistance <= 7.5F) && !(JoystickCircle1m.outputXY.y < 0)) {
                 Charge1m.shotforce = -17;
                 Charge1m.shothigh = 0;
             }
 
-            if (!(b > 7.5F) && !(JoystickCircle1m.outputXY.y < 0)) {
+            if (!(netdistance > 7.5F) && !(JoystickCircle1m.outputXY.y < 0)) {
                 Charge1m.shotforce = -8;
                 Charge1m.shothigh = 0;
             }
 
-            if (!(b <= 7.5F) && !(JoystickCircle1m.outputXY.y >= 0)) {
+            if (!(netdistance <= 7.5F) && !(JoystickCircle1m.outputXY.y >= 0)) {
                 Charge1m.shotforce = -10;
                 Charge1m.shothigh = 1;
             }
 
-            if (!(b > 7.5F) && !(JoystickCircle1m.outputXY.y >= 0)) {
+            if (!(netdistance > 7.5F) && !(JoystickCircle1m.outputXY.y >= 0)) {
                 Charge1m.shotforce = -5;
                 Charge1m.shothigh = 0;
             }
@@ -442,7 +426,7 @@ public class Charge1m : MonoBehaviour
 
         if (!Onar.te && this.inTrigger == yb) {
             if (Charge1m.tiro == yb && !this.tirato) {
-                if (!(this.ball.transform.position.z - this.myTransform.position.z > 0.3F) & !(x > 1.3F)) {
+                if (!(this.ball.transform.position.z - this.myTransform.position.z > 0.3F) & !(distance2 > 1.3F)) {
                     this.ball.rigidbody.velocity = Vector3.zero;
                     this.ball.rigidbody.useGravity = false;
                     this.ball.rigidbody.velocity = new Vector3(( - JoystickCircle1m.outputXY.x * 4) + (1945 - this.transform.position.x),80 - this.ball.transform.position.y + Charge1m.shothigh,Mathf.Min(Charge1m.shotforce - 4 - Joystick1pm.thePower / 10,Charge1m.shotforce - 7));
@@ -467,7 +451,7 @@ public class Charge1m : MonoBehaviour
         if (Onar.te == yb) {
             if (this.inTrigger == yb) {
                 if (Charge1m.tiro == yb && !this.tirato) {
-                    if (!(this.ball.transform.position.z - this.myTransform.position.z > 0.3F) & !(x > 1.3F)) {
+                    if (!(this.ball.transform.position.z - this.myTransform.position.z > 0.3F) & !(distance2 > 1.3F)) {
                         this.ball.rigidbody.velocity = Vector3.zero;
                         this.ball.rigidbody.useGravity = false;
                         if (Joystick1pm.pressed == yb) {
