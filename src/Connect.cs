@@ -74,7 +74,7 @@ public void Update()
 		Clientbutton();
 	if(keyboard1 != null)
 		connectToIP = keyboard1.text;
-	if(keyboard2 != null && System.Int32.TryParse(keyboard2.text, out int typedport))
+	if(keyboard2 != null && System.Int32.TryParse(keyboard2.text, out _))
 		connectPort = keyboard2.text;
 	if(serverstart==a)
 		{
@@ -265,14 +265,14 @@ public void OnLevelWasLoaded(int level)
 	
 public void Spawnplayer0()
 	{
-	Transform player0=Network.Instantiate(playerPrefab0,playerPrefab0.transform.position, playerPrefab0.transform.rotation, 0) as Transform;
+	Network.Instantiate(playerPrefab0,playerPrefab0.transform.position, playerPrefab0.transform.rotation, 0);
 	start=false;
 	}
 	
 public void Spawnplayer1()
 	{
-	Transform newball=Network.Instantiate(ball,ball.transform.position, ball.transform.rotation, 0) as Transform;		
-	Transform player=Network.Instantiate(playerPrefab1,playerPrefab1.transform.position, playerPrefab1.transform.rotation, 0) as Transform;
+	Network.Instantiate(ball,ball.transform.position, ball.transform.rotation, 0);		
+	Network.Instantiate(playerPrefab1,playerPrefab1.transform.position, playerPrefab1.transform.rotation, 0);
 	start=false;
 	}
 	

@@ -85,11 +85,9 @@ public class Dentro0 : MonoBehaviour
 		in0.collider.enabled = false;
 		in1.collider.enabled = false;
 		ins.collider.enabled = false;
-		int num = 0;
-		GameObject[] obj = outs;
-		for (int length = ((Array)obj).Length; num < length; num++)
+		foreach (GameObject up in outs)
 		{
-			obj[num].collider.enabled = false;
+			up.collider.enabled = false;
 		}
 		rimbalzo = 0;
 		Dentro1.rimbalzo = 0;

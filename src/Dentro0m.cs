@@ -88,11 +88,9 @@ public class Dentro0m : MonoBehaviour
 		GameObject.FindWithTag("In0").collider.enabled = false;
 		GameObject.FindWithTag("In1").collider.enabled = false;
 		GameObject.FindWithTag("InS").collider.enabled = false;
-		int num = 0;
-		GameObject[] obj = outs;
-		for (int length = ((Array)obj).Length; num < length; num++)
+		foreach (GameObject up in outs)
 		{
-			obj[num].collider.enabled = false;
+			up.collider.enabled = false;
 		}
 		rimbalzo = 0;
 		Dentro1m.rimbalzo = 0;

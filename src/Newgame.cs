@@ -39,24 +39,17 @@ public class Newgame : MonoBehaviour
 			GameObject.Find("Game").guiTexture.enabled = true;
 			// At deltaTime/2 per frame, alpha grows 0.5 per second. Starting from 0, it reaches
 			// 0.5 after about one second.
-			float num = GameObject.Find("Tour").guiTexture.color.a + Time.deltaTime / 2f;
 			Color color = GameObject.Find("Tour").guiTexture.color;
-			color.a = num;
+			color.a = GameObject.Find("Tour").guiTexture.color.a + Time.deltaTime / 2f;
 			GameObject.Find("Tour").guiTexture.color = color;
-			float num2 = GameObject
-				.Find("Arrow1pl").guiTexture.color.a + Time.deltaTime / 2f;
 			Color color2 = GameObject.Find("Arrow1pl").guiTexture.color;
-			color2.a = num2;
+			color2.a = GameObject.Find("Arrow1pl").guiTexture.color.a + Time.deltaTime / 2f;
 			GameObject.Find("Arrow1pl").guiTexture.color = color2;
-			float num3 = GameObject
-				.Find("Exhibition").guiTexture.color.a + Time.deltaTime / 2f;
 			Color color3 = GameObject.Find("Exhibition").guiTexture.color;
-			color3.a = num3;
+			color3.a = GameObject.Find("Exhibition").guiTexture.color.a + Time.deltaTime / 2f;
 			GameObject.Find("Exhibition").guiTexture.color = color3;
-			float num4 = GameObject
-				.Find("Game").guiTexture.color.a + Time.deltaTime / 2f;
 			Color color4 = GameObject.Find("Game").guiTexture.color;
-			color4.a = num4;
+			color4.a = GameObject.Find("Game").guiTexture.color.a + Time.deltaTime / 2f;
 			GameObject.Find("Game").guiTexture.color = color4;
 			// Only Tour's alpha ends the fade. All four items step equally, so they stop together
 			// if they started at the same alpha.

@@ -163,28 +163,22 @@ public class Score : MonoBehaviour{
 
 	      
 	public void tiebreak1(){
-	int temp24=Dentro0.counter0;
-	int temp25=Dentro1.counter1;
 	punto0=" "+Dentro0.counter0;
 	punto1=" "+Dentro1.counter1;
-	if (Dentro0.counter0>=7 && Dentro1.counter1<=Dentro0.counter0-2) {punto1="00";  punto0="00";temp24=0;temp25=0;Dentro0.counter0=0; Dentro1.counter1=0;game10=4;onserve();tiebreak=false;set01=false;set02=true;setn0=1;}
-	if (Dentro1.counter1>=7 && Dentro0.counter0<=Dentro1.counter1-2) {punto1="00";  punto0="00";temp24=0;temp25=0;Dentro0.counter0=0; Dentro1.counter1=0;game11=4;onserve();tiebreak=false;set01=false;set02=true;setn1=1;}
+	if (Dentro0.counter0>=7 && Dentro1.counter1<=Dentro0.counter0-2) {punto1="00";  punto0="00";Dentro0.counter0=0; Dentro1.counter1=0;game10=4;onserve();tiebreak=false;set01=false;set02=true;setn0=1;}
+	if (Dentro1.counter1>=7 && Dentro0.counter0<=Dentro1.counter1-2) {punto1="00";  punto0="00";Dentro0.counter0=0; Dentro1.counter1=0;game11=4;onserve();tiebreak=false;set01=false;set02=true;setn1=1;}
 	}
 
 	public void tiebreak2(){
-	int temp24=Dentro0.counter0;
-	int temp25=Dentro1.counter1;
 	punto0=" "+Dentro0.counter0;
 	punto1=" "+Dentro1.counter1;
-	if (Dentro0.counter0>=7 && Dentro1.counter1<=Dentro0.counter0-2) {punto1="00";  punto0="00";temp24=0;temp25=0;Dentro0.counter0=0; Dentro1.counter1=0;game20=4;onserve();tiebreak=false;set02=false;set03=true;if (setn0==1) setn0=2; else setn0=1;}
-	if (Dentro1.counter1>=7 && Dentro0.counter0<=Dentro1.counter1-2) {punto1="00";  punto0="00";temp24=0;temp25=0;Dentro0.counter0=0; Dentro1.counter1=0;game21=4;onserve();tiebreak=false;set02=false;set03=true;if (setn1==1) setn1=2; else setn1=1;}
+	if (Dentro0.counter0>=7 && Dentro1.counter1<=Dentro0.counter0-2) {punto1="00";  punto0="00";Dentro0.counter0=0; Dentro1.counter1=0;game20=4;onserve();tiebreak=false;set02=false;set03=true;if (setn0==1) setn0=2; else setn0=1;}
+	if (Dentro1.counter1>=7 && Dentro0.counter0<=Dentro1.counter1-2) {punto1="00";  punto0="00";Dentro0.counter0=0; Dentro1.counter1=0;game21=4;onserve();tiebreak=false;set02=false;set03=true;if (setn1==1) setn1=2; else setn1=1;}
 	}
 
 		public void tiebreak3(){
-	int temp25=Dentro0.counter0;
-	int temp26=Dentro1.counter1;	
 	punto0=" "+Dentro0.counter0;
 	punto1=" "+Dentro1.counter1;
-	if (Dentro0.counter0>=7 && Dentro1.counter1<=Dentro0.counter0-2) {punto1="00";  punto0="00";temp25=0;temp26=0;Dentro0.counter0=0; Dentro1.counter1=0;game30=4;tiebreak=false;set03=false;if (setn0==1) setn0=2; else setn0=1;}
-	if (Dentro1.counter1>=7 && Dentro0.counter0<=Dentro1.counter1-2) {punto1="00";  punto0="00";temp25=0;temp26=0;Dentro0.counter0=0; Dentro1.counter1=0;game31=4;tiebreak=false;set03=false;if (setn1==1) setn1=2; else setn1=1;}}	
+	if (Dentro0.counter0>=7 && Dentro1.counter1<=Dentro0.counter0-2) {punto1="00";  punto0="00";Dentro0.counter0=0; Dentro1.counter1=0;game30=4;tiebreak=false;set03=false;if (setn0==1) setn0=2; else setn0=1;}
+	if (Dentro1.counter1>=7 && Dentro0.counter0<=Dentro1.counter1-2) {punto1="00";  punto0="00";Dentro0.counter0=0; Dentro1.counter1=0;game31=4;tiebreak=false;set03=false;if (setn1==1) setn1=2; else setn1=1;}}	
 	}

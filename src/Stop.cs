@@ -28,8 +28,7 @@ public class Stop : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool stopfilm = Cameramotion.stopfilm;
-		if (Input.GetMouseButtonUp(0) && guiTexture.HitTest(Input.mousePosition) && stopfilm == true)
+		if (Input.GetMouseButtonUp(0) && guiTexture.HitTest(Input.mousePosition) && Cameramotion.stopfilm)
 		{
 			if (Time.timeScale == 1f)
 			{
@@ -134,7 +133,7 @@ public class Stop : MonoBehaviour
 	{
 		while (musicapausa.volume > 0.1f)
 		{
-			float volume = musicapausa.audio.volume = Mathf.Lerp(musicapausa.volume, 0f, 1.5f * Time.deltaTime);
+			musicapausa.audio.volume = Mathf.Lerp(musicapausa.volume, 0f, 1.5f * Time.deltaTime);
 			yield return null;
 			if (!(musicapausa.audio.volume > 0.1f))
 			{

@@ -13,9 +13,8 @@ public class Strengthless : MonoBehaviour
 
 	public virtual void OnClick()
 	{
-		int num2 = 0;
 		float fillAmount = 100f;
-		if (Abilitypoint.APmax != Abilitypoint.AP && num2 != Abilitypoint.Strength)
+		if (Abilitypoint.APmax != Abilitypoint.AP && Abilitypoint.Strength != 0)
 		{
 			Abilitypoint.AP++;
 			((UILabel)GameObject.FindGameObjectWithTag("abilitypoint").GetComponent(typeof(UILabel))).text = Abilitypoint.AP.ToString();

@@ -36,15 +36,15 @@ public class Tutorial_2B_Spawnscript : MonoBehaviour
 		{
 				// Network.Instantiate in group 0 creates the copy on all connected peers, at the
 				// prefab's own position and rotation.
-				var obj0 = (Transform)Network.Instantiate(playerPrefab0, playerPrefab0.transform.position, playerPrefab0.transform.rotation, 0);
+				Network.Instantiate(playerPrefab0, playerPrefab0.transform.position, playerPrefab0.transform.rotation, 0);
 		}
 
 		public virtual void Spawnplayer1 ()
 		{
 				// Only the server calls this, so the server's player and the single ball are
 				// created together on all peers.
-				var obj1 = (Transform)Network.Instantiate(playerPrefab1, playerPrefab1.transform.position, playerPrefab1.transform.rotation, 0);
-				var obj2 = (Transform)Network.Instantiate(ball, ball.transform.position, ball.transform.rotation, 0);
+				Network.Instantiate(playerPrefab1, playerPrefab1.transform.position, playerPrefab1.transform.rotation, 0);
+				Network.Instantiate(ball, ball.transform.position, ball.transform.rotation, 0);
 		}
 
 		public virtual void OnPlayerConnected (NetworkPlayer player)
