@@ -1,4 +1,4 @@
-// Job 24: the computer opponent (AI on player0) in the single-player match scene of RefereeTests.
+// The computer opponent (AI on player0) in the single-player match scene of RefereeTests.
 using EngineHost;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// Jobs 14-19: the tour career and the exhibition, each through its scripts as their scenes join
+// The tour career and the exhibition, each through its scripts as their scenes join
 // them: the tournament select, the tour and round cards, the court choice, the match end with its
 // saves, the victory and final scenes, and the venue dressed for the tour and the player's choice.
 using System;

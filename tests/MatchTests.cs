@@ -1,4 +1,4 @@
-// Jobs 20-23, 26, 27: the player's side of a single-player match, through the match scene's scripts.
+// The player's side of a single-player match, through the match scene's scripts.
 using System;
 using EngineHost;
 using UnityEngine;

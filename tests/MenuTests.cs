@@ -1,4 +1,4 @@
-// Jobs 1-4: the main menu's buttons, each through its own script as the menu scene joins them.
+// The main menu's buttons, each through its own script as the menu scene joins them.
 using EngineHost;
 using UnityEngine;
 using Xunit;

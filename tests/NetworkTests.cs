@@ -1,6 +1,7 @@
-// Jobs 29-32 and the network part of 34: the two-player network match. This process is one peer
-// (the server, player 1, or the client, player 0); the host plays the other one: it joins, leaves,
-// spawns its prefabs (Host.Spawn), sends RPCs (Host.Receive) and sees what this one sends (Host.Sent).
+// The two-player network match, with the network tutorial's spawn scripts and Ballnetworkfollow.
+// This process is one peer (the server, player 1, or the client, player 0); the host plays the other
+// one: it joins, leaves, spawns its prefabs (Host.Spawn), sends RPCs (Host.Receive) and sees what this
+// one sends (Host.Sent).
 using System.Linq;
 using EngineHost;
 using UnityEngine;

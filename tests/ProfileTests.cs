@@ -1,4 +1,4 @@
-// Jobs 5-13 and 33-34: touch menus, profile, options, Italian labels, shop, social links and the
+// Touch menus, profile, options, Italian labels, shop, social links and the
 // small desktop handlers, each through its own scripts as their scenes join them.
 using System;
 using System.Linq;
@@ -72,7 +72,7 @@ public class ProfileTests : Game
     static float Alpha(string name) => GameObject.Find(name).guiTexture.color.a;
     static bool Shown(string name) => GameObject.Find(name).guiTexture.enabled;
 
-    // Job 5: the tour menu's items fade out on a touch, Go fades its options and loads the tour.
+    // The tour menu's items fade out on a touch, Go fades its options and loads the tour.
     [Fact]
     public void TouchMenusFadeTheirItemsAndGoLoadsTheTour()
     {
@@ -117,7 +117,7 @@ public class ProfileTests : Game
         Assert.Empty(Host.Errors);
     }
 
-    // Job 5: the tutorial slides, each touch fades one out and the next in; the last opens the menu.
+    // The tutorial slides, each touch fades one out and the next in; the last opens the menu.
     [Fact]
     public void TutorialSlidesFollowEachTouchAndTheLastOpensTheMenu()
     {
@@ -143,7 +143,7 @@ public class ProfileTests : Game
         Assert.Empty(Host.Errors);
     }
 
-    // Job 5: each option pair keeps one side chosen, the joystick textures sit where touches find
+    // Each option pair keeps one side chosen, the joystick textures sit where touches find
     // them, and SetupScale fits a texture made for another screen shape.
     [Fact]
     public void OptionTogglesKeepOneSideAndTexturesArePlacedForTheScreen()
@@ -186,7 +186,6 @@ public class ProfileTests : Game
         Assert.Empty(Host.Errors);
     }
 
-    // Job 6
     [Fact]
     public void BackArrowsSaveTheProfileAndGoBackWithOneMusicKept()
     {
@@ -234,7 +233,6 @@ public class ProfileTests : Game
         Assert.Empty(Host.Errors);
     }
 
-    // Job 7
     [Fact]
     public void ChoosingPlayerOutfitAndRacquetShowsAndSavesThem()
     {
@@ -273,7 +271,6 @@ public class ProfileTests : Game
         return types.Select(t => { var b = Make(t.Name, "Untagged", t); ((dynamic)b.GetComponent(t)).energyBar = Bar(); return b; }).ToArray();
     }
 
-    // Job 8
     [Fact]
     public void AbilityPointsLoadFromTheSaveAndAreSpentAndRefunded()
     {
@@ -325,7 +322,6 @@ public class ProfileTests : Game
         Assert.Equal(new[] { 0.5f, 0.5f, 0.6f, 0.6f }, b.Skip(2).Select(x => Fill((GameObject)((dynamic)x.GetComponent<MonoBehaviour>()).energyBar)));
     }
 
-    // Job 9
     [Fact]
     public void ContinueSavesTheTypedNameCutToEightLettersAndTheProfileAndOpensTheTourSelect()
     {
@@ -385,7 +381,6 @@ public class ProfileTests : Game
         Assert.Empty(Host.Errors);
     }
 
-    // Job 10
     [Fact]
     public void OptionsCycleAndSaveTheirValuesAndYesResetsTheCareer()
     {
@@ -442,7 +437,7 @@ public class ProfileTests : Game
         Assert.Empty(Host.Errors);
     }
 
-    // Job 11: every Local* label, with the system language Italian and then English.
+    // Every Local* label, with the system language Italian and then English.
     [Fact]
     public void LocalLabelsTakeTheirItalianTextOnlyWhenTheSystemIsItalian()
     {
@@ -467,7 +462,6 @@ public class ProfileTests : Game
         Assert.Empty(Host.Errors);
     }
 
-    // Job 12
     [Fact]
     public void AnUnpaidPurchaseUnlocksNothingAndShowsTheWaitPanelForThreeSeconds()
     {
@@ -539,7 +533,6 @@ public class ProfileTests : Game
         Assert.Empty(Host.Errors);
     }
 
-    // Job 13
     [Fact]
     public void SocialLinksOpenTheirPageAndTheLikesGrantTenPointsOnce()
     {
@@ -555,7 +548,7 @@ public class ProfileTests : Game
         Assert.Empty(Host.Errors);
     }
 
-    // Jobs 33-34: the desktop name button and keyboard, moving by the axes, fw's jump and Mano's fade.
+    // The desktop name button and keyboard, moving by the axes, fw's jump and Mano's fade.
     [Fact]
     public void DesktopControlsAndSmallHandlersDoTheirPart()
     {

@@ -1,6 +1,6 @@
-// Job 25: who wins a point in the single-player match — Dentro0 / Dentro1 (the halves), DentroS (the
+// Who wins a point in the single-player match — Dentro0 / Dentro1 (the halves), DentroS (the
 // service box), Fuori (out) and Netcollider — and what Score makes of it. Also the match scene that
-// AITests (job 24) uses.
+// AITests uses.
 using System.Collections.Generic;
 using System.Linq;
 using EngineHost;

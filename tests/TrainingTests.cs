@@ -1,7 +1,6 @@
-// Job 28: training and the tutorial lessons ("Tennis Training", "Tennis Help*"), each through its
+// Training and the tutorial lessons ("Tennis Training", "Tennis Help*"), each through its
 // own scripts as a lesson scene joins them: the turret drill, the pause, the lesson buttons, the
 // restarts, the first exit and Charge1's tutorial settings.
-using System;
 using EngineHost;
 using UnityEngine;
 using Xunit;
@@ -116,7 +115,7 @@ public class TrainingTests : Game
         // Fired, the ball flies to the bounce point; the player holds the power button, runs to
         // it and sends the ball back to the turret's side.
         Bounces(half0);
-        var bounce = Fires();
+        Fires();
         Host.Touch(PowerAt, TouchPhase.Began);
         for (int i = 0; i < 120 && !Interact.colpita1; i++) Host.Frame();
         Assert.True(Interact.colpita1);
@@ -138,7 +137,7 @@ public class TrainingTests : Game
         // It bounces twice on the turret's side: back to the turret, which fires again, and the
         // fired ball flies through its bounce point; this time it goes into the net and stops.
         Bounces(half1);
-        bounce = Fires();
+        var bounce = Fires();
         for (int i = 0; i < 300 && ball.transform.position.z < bounce.z; i++) Host.Frame();
         Assert.InRange(ball.transform.position.x, bounce.x - 0.1f, bounce.x + 0.1f);
         Assert.InRange(ball.transform.position.y, bounce.y - 0.3f, bounce.y + 0.3f);
