@@ -73,12 +73,11 @@ public class NetworkLevelLoad : MonoBehaviour
 		Network.isMessageQueueRunning = true;
 		Network.SetSendingEnabled(0, true);
 		Transform[] objects = (Transform[])UnityEngine.Object.FindObjectsOfType(typeof(Transform));
-		int i = objects.Length;
-		for (int num = 0; num < i; num++)
+		foreach (Transform go in objects)
 		{
 			// Every transform gets OnNetworkLoadedLevel, and objects without a handler are
 			// skipped.
-			objects[num].SendMessage("OnNetworkLoadedLevel", SendMessageOptions.DontRequireReceiver);
+			go.SendMessage("OnNetworkLoadedLevel", SendMessageOptions.DontRequireReceiver);
 		}
 	}
 
