@@ -117,7 +117,7 @@ public class DentroS : UnityEngine.MonoBehaviour {
 		UnityEngine.Application.LoadLevel(UnityEngine.Application.loadedLevelName);
 	}
 	public virtual System.Collections.IEnumerator  loadlevel (){
-		bool num = true;
+		bool flag = true;
 		if (Fermapulsanti.fermapulsanti==false)
 		{
 		Fermapulsanti.fermapulsanti=true;
@@ -126,7 +126,7 @@ public class DentroS : UnityEngine.MonoBehaviour {
 		yield return new UnityEngine.WaitForSeconds(1);
 		((UnityEngine.Behaviour) scoreboard.GetComponent(typeof(Score))).enabled = true; 
         yield return new UnityEngine.WaitForSeconds(3.0f);
-        if (Score.onservice==num && Score.tiebreak==false)
+        if (Score.onservice==flag && Score.tiebreak==false)
         	{
         	if(UnityEngine.Application.loadedLevelName == "Tennis Single Serve0p") UnityEngine.Application.LoadLevel("Tennis Single Serve1p");
         	if(UnityEngine.Application.loadedLevelName == "Tennis Single Serve0ps") UnityEngine.Application.LoadLevel("Tennis Single Serve1p");

@@ -7,8 +7,8 @@ public class Disablegui : UnityEngine.MonoBehaviour {
 		gui = (UnityEngine.GUITexture) GetComponent(typeof(UnityEngine.GUITexture));
 	}
 	public virtual void  Update (){
-	bool num = true;
-	    if (Onar.te == num)
+	bool flag = true;
+	    if (Onar.te == flag)
 	       gui.enabled = false;
 	    if (Onar.te == false)
 	       gui.enabled = true;
